@@ -1,0 +1,329 @@
+using System;
+using System.Data;
+using SecWeldezaDal;
+
+namespace WebBLL
+{
+    /// <summary>
+    /// A business class that is used to retrieve, update, delete or insert a record from table: AlarmUPS.
+    /// </summary>
+    [Serializable]
+    public class CAlarmUPS : CAlarmUPSEntity
+    {
+        public static readonly string ClassName = "CAlarmUPS";
+
+        public CAlarmUPS()
+        {
+		}
+
+        #region Method used to retrieve a single object
+        /// <summary>
+        /// This method is to get the count of all records in table: AlarmUPS. 
+        /// </summary>
+        public static int GetCount()
+        {
+            int lnCount = 0;
+			CDAL loDAL = null;
+            try
+            {
+                loDAL = new CDAL();
+                loDAL.CmdType = CmdType.ADOCmd;
+                lnCount = loDAL.ExecInt("AlarmUPSSelDel_sp",
+					"'zh-tw'",
+					"'COUNT'"
+				);
+            }
+            catch(Exception e)
+            {
+                throw new Exception(ClassName + ".GetCount:Error occurred.-->" + e.Message);
+            }
+            finally
+            {
+				loDAL.CloseConn();
+            }
+            return lnCount;
+        }
+
+        /// <summary>
+        /// This method is to check if the record is existing in databse.
+        /// It returns true if the record exists in databse.
+        /// </summary>
+        public static bool Exists(int pnSeqNo)
+        {
+            bool lbResult = false;
+			CDAL loDAL = null;
+            try
+            {
+                loDAL = new CDAL();
+                loDAL.CmdType = CmdType.ADOCmd;
+                lbResult = loDAL.ExecBoolean("AlarmUPSSelDel_sp",
+					"'zh-tw'",
+					"'EXISTS'",
+                    pnSeqNo
+				);
+            }
+            catch(Exception e)
+            {
+                throw new Exception(ClassName + ".Exists:Error occurred.-->" + e.Message);
+            }
+            finally
+            {
+				loDAL.CloseConn();
+            }
+            return lbResult;
+        }
+
+        /// <summary>
+        /// This method is to load field values from a single record and assign the value 
+        /// to it's corresponding attribute.
+        /// The return value indicates if the record is existing or not.
+        /// Return value is "True": the record does exist.
+        /// Return value is "False": the record does not exist.
+        /// </summary>
+        public bool Load(int pnSeqNo)
+        {
+			IDataReader loDR = null;
+			CDAL loDAL = null;
+			bool lbIsExisted = false;
+            try
+            {
+                loDAL = new CDAL();
+                loDAL.CmdType = CmdType.ADOCmd;
+                loDR = loDAL.ExecReader("AlarmUPSSelDel_sp",
+					"'zh-tw'",
+					"'ONE'",
+                    pnSeqNo
+				);
+                if (loDR.Read())
+                {
+                    DataFromSource(loDR);
+                    lbIsExisted = true;
+                }
+                else
+                {
+                    lbIsExisted = false;
+                }
+            }
+            catch(Exception e)
+            {
+				throw new Exception(ClassName + ".Load:Error occurred.-->" + e.Message);
+            }
+			finally
+			{
+				if (loDR != null)
+				{
+					if (!loDR.IsClosed)
+						loDR.Close();
+					loDR.Dispose();
+				}
+				loDAL.CloseConn();
+			}
+            return lbIsExisted;
+        }
+        #endregion
+
+        #region Method used to retrieve a collection
+        /// <summary>
+        /// This method is to load a page size of records from table: AlarmUPS.
+        /// </summary>
+        public static CAlarmUPSs LoadPage(int pnPageIndex, int pnPageSize)
+        {
+            CAlarmUPSs loCol = null;
+            CAlarmUPS loEntity = null;
+			IDataReader loDR = null;
+			CDAL loDAL = null;
+            try
+            {
+                loCol = new CAlarmUPSs();
+                loDAL = new CDAL();
+                loDAL.CmdType = CmdType.ADOCmd;
+                loDR = loDAL.ExecReader("AlarmUPSSelDel_sp",
+					"'zh-tw'",
+					"'PAGE'",
+					pnPageIndex,
+					pnPageSize
+				);
+                while(loDR.Read())
+                {
+                    loEntity = new CAlarmUPS();
+                    loEntity.DataFromSource(loDR);
+                    loCol.Add(loEntity);
+                    loEntity = null;
+                }
+            }
+            catch(Exception e)
+            {
+                throw new Exception(ClassName + ".LoadPage:" + e.Message);
+            }
+			finally
+			{
+				if (loDR != null)
+				{
+					if (!loDR.IsClosed)
+						loDR.Close();
+					loDR.Dispose();
+				}
+				loDAL.CloseConn();
+			}
+			return loCol;
+        }
+
+        /// <summary>
+        /// This method is to load the result from the specified SQL statement.
+        /// </summary>
+        public static CAlarmUPSs LoadBySql(string psSql)
+        {
+            CAlarmUPSs loCol = null;
+            CAlarmUPS loEntity = null;
+            IDataReader loDR = null;
+			CDAL loDAL = null;
+            try
+            {
+                loCol = new CAlarmUPSs();
+
+                loDAL = new CDAL();
+                loDAL.CmdType = CmdType.SQL;
+                loDR = loDAL.ExecReader(psSql);
+                while (loDR.Read())
+                {
+                    loEntity = new CAlarmUPS();
+                    loEntity.DataFromSource(loDR);
+                    loCol.Add(loEntity);
+                    loEntity = null;
+                }
+            }
+            catch (Exception e)
+            {
+                throw new Exception(ClassName + ".LoadBySql:" + e.Message);
+            }
+			finally
+			{
+				if (loDR != null)
+				{
+					if (!loDR.IsClosed)
+						loDR.Close();
+					loDR.Dispose();
+				}
+				loDAL.CloseConn();
+			}
+            return loCol;
+        }
+
+        /// <summary>
+        /// This method is to load all the records from table: AlarmUPS.
+        /// </summary>
+        public static CAlarmUPSs LoadAll()
+        {
+            CAlarmUPSs loCol = null;
+            CAlarmUPS loEntity = null;
+			IDataReader loDR = null;
+			CDAL loDAL = null;
+            try
+            {
+                loCol = new CAlarmUPSs();
+                loDAL = new CDAL();
+                loDAL.CmdType = CmdType.ADOCmd;
+                loDR = loDAL.ExecReader("AlarmUPSSelDel_sp",
+					"'zh-tw'",
+					"'ALL'"
+				);
+                while (loDR.Read())
+                {
+                    loEntity = new CAlarmUPS();
+                    loEntity.DataFromSource(loDR);
+                    loCol.Add(loEntity);
+                    loEntity = null;
+                }
+            }
+            catch(Exception e)
+            {
+                throw new Exception(ClassName + ".LoadAll:" + e.Message);
+            }
+			finally
+			{
+				if (loDR != null)
+				{
+					if (!loDR.IsClosed)
+						loDR.Close();
+					loDR.Dispose();
+				}
+				loDAL.CloseConn();
+			}
+			return loCol;
+        }
+        #endregion
+
+
+        #region Delete method
+        
+        /// <summary>
+        /// This method is to delete a record from the database.
+        /// poDAL is the instance created beforehand.
+        /// </summary>
+        public static bool Delete(CDAL poDAL, int pnSeqNo)
+        {
+			bool lbResult = true;
+			CDAL loDAL;
+
+			if (poDAL == null)
+			{
+				loDAL = new CDAL();
+			}
+			else
+			{
+				loDAL = poDAL;
+			}
+
+            try
+            {
+                loDAL.CmdType = CmdType.ADOCmd;
+                loDAL.ExecNonQuery("AlarmUPSSelDel_sp",
+					"'zh-tw'",
+					"'DELETE'",
+                    pnSeqNo
+				);
+				
+            }
+            catch(Exception e)
+            {
+				throw new Exception(ClassName + ".Delete:Error occurred.-->" + e.Message);
+            }
+			finally
+			{
+				if (poDAL == null)
+				{
+					loDAL.CloseConn();
+				}
+			}
+            return lbResult;
+        }
+        #endregion
+        #region other query
+        /// <summary>
+        /// This method is to load the alarm view records.
+        /// </summary>
+        public static DataSet LoadAlarmHvw()
+        {
+            CDAL loDAL = null;
+            try
+            {
+                loDAL = new CDAL();
+                loDAL.CmdType = CmdType.ADOCmd;
+                return loDAL.GetDataSet("AlarmUPSSelDel_sp",
+                    "'zh-tw'",
+                    "'VW'"
+                    );
+
+            }
+            catch (Exception e)
+            {
+                throw new Exception(ClassName + ".LoadAlarmHvw:" + e.Message);
+            }
+            finally
+            {
+                loDAL.CloseConn();
+            }
+        }
+        #endregion
+    }
+}

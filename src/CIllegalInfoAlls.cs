@@ -1,0 +1,224 @@
+using System;
+
+namespace WebBLL
+{
+	/// <summary>
+	/// 違章資料表與違章罰單表視圖
+	/// </summary>
+	[Serializable]
+	public class CIllegalInfoAlls : System.Collections.CollectionBase
+	{
+
+		private int m_NextAddedOrderNo=1;
+		public int NextAddedOrder
+		{
+			get{return m_NextAddedOrderNo;}
+		}
+
+		public CIllegalInfoAlls()
+		{
+		}
+
+		/// <summary>
+		/// 複製出一份與原對象內容相同但互不相關的對象
+		/// </summary>
+		public CIllegalInfoAlls(CIllegalInfoAlls objs)
+		{
+			for(int i=0;i<objs.Count;i++)
+			{
+				CIllegalInfoAll obj=objs.List[i] as CIllegalInfoAll;
+				obj.AddedOrderNo=m_NextAddedOrderNo;
+				m_NextAddedOrderNo++;
+				Add(obj);
+			}
+		}
+
+		public CIllegalInfoAlls(CIllegalInfoAll[] arrObj)
+		{
+			for(int i=0;i<arrObj.Length;i++)
+			{
+				CIllegalInfoAll obj=arrObj[i];
+				obj.AddedOrderNo=m_NextAddedOrderNo;
+				m_NextAddedOrderNo++;
+				Add(obj);
+			}
+		}
+
+		public CIllegalInfoAll this[int index]
+		{
+			get{return (CIllegalInfoAll)List[index];}
+		}
+
+		public bool Contains(CIllegalInfoAll obj)
+		{
+			return List.Contains(obj);
+		}
+
+		public int IndexOf(CIllegalInfoAll obj)
+		{
+			return List.IndexOf(obj);
+		}
+
+		public int Add(CIllegalInfoAll obj)
+		{
+			obj.AddedOrderNo=m_NextAddedOrderNo;
+			m_NextAddedOrderNo++;
+			return List.Add(obj);
+		}
+
+		public void AddRange(CIllegalInfoAlls objs)
+		{
+			for(int i=0;i<objs.Count;i++)
+			{
+				CIllegalInfoAll obj=objs.List[i] as CIllegalInfoAll;
+				obj.AddedOrderNo=m_NextAddedOrderNo;
+				m_NextAddedOrderNo++;
+				Add(obj);
+			}
+		}
+
+		public void AddRange(CIllegalInfoAll[] arrObj)
+		{
+			for(int i=0;i<arrObj.Length;i++)
+			{
+				CIllegalInfoAll obj=arrObj[i];
+				obj.AddedOrderNo=m_NextAddedOrderNo;
+				m_NextAddedOrderNo++;
+				Add(obj);
+			}
+		}
+
+		public void Insert(int index, CIllegalInfoAll obj)
+		{
+			obj.AddedOrderNo=m_NextAddedOrderNo;
+			m_NextAddedOrderNo++;
+			List.Insert(index,obj);
+		}
+
+		public void Remove(CIllegalInfoAll obj)
+		{
+			List.Remove(obj);
+		}
+
+		public void CopyTo(CIllegalInfoAll[] arrObj, int index)
+		{
+			List.CopyTo(arrObj, index);
+		}
+
+		/// <summary>
+		/// 依違章資料表與違章罰單表視圖主鍵查找對象
+		/// </summary>
+		public CIllegalInfoAll Find(string psIllegalId)
+		{
+			CIllegalInfoAll rk=null;
+
+			for(int i=0;i<Count;i++)
+			{
+				if(((CIllegalInfoAll)List[i]).IllegalId==psIllegalId)
+				{
+					rk=(CIllegalInfoAll)List[i]; break;
+				}
+			}
+
+			return rk;
+		}
+
+		/// <summary>
+		/// 依物件數序查找對象
+		/// </summary>
+		public CIllegalInfoAll FindByOrder(int pnAddedOrderNo)
+		{
+			CIllegalInfoAll rk=null;
+
+			for(int i=0;i<Count;i++)
+			{
+				if(((CIllegalInfoAll)List[i]).AddedOrderNo==pnAddedOrderNo)
+				{
+					rk=(CIllegalInfoAll)List[i]; break;
+				}
+			}
+
+			return rk;
+		}
+
+		/// <summary>
+		/// 返回與這個集合相關的列舉操作
+		/// </summary>
+		/// <returns></returns>
+		public CIllegalInfoAllsEnumerator GetEnumerator()
+		{
+			return new CIllegalInfoAllsEnumerator(this);
+		}
+	}
+
+	/// <summary>
+	/// 實現對集合列舉的操作
+	/// </summary>
+	public class CIllegalInfoAllsEnumerator : System.Collections.IEnumerator
+	{
+		private System.Collections.IEnumerator _enumerator;
+		private System.Collections.IEnumerable _temp;
+
+		/// <summary>
+		/// 構造器
+		/// </summary> 
+		/// <param name="mappings">所要列舉的集合 </param> 
+		public CIllegalInfoAllsEnumerator(CIllegalInfoAlls mappings) 
+		{
+			_temp = mappings;
+			_enumerator = _temp.GetEnumerator(); 
+		}
+
+		/// <summary>
+		/// 返回列舉中的當前對象
+		/// </summary>
+		public CIllegalInfoAll Current
+		{
+			get{return (CIllegalInfoAll)_enumerator.Current;}
+		}
+
+		/// <summary>
+		/// 返回列舉的當前對象(System.Collections.IEnumerator 成員)
+		/// </summary>
+		object System.Collections.IEnumerator.Current
+		{
+			get{return _enumerator.Current;}
+		}
+		
+		/// <summary>
+		/// 列舉中移到下一個對象，若無對象則返回 false
+		/// </summary> 
+		/// <remarks>若列舉中一開始并沒有任何對象，則第一次調動 MoveNext 便會返回 false</remarks> 
+		/// <returns>列舉中移到下一個對象返回 true，否則返回 false</returns> 
+		public bool MoveNext() 
+		{
+			return _enumerator.MoveNext(); 
+		}
+
+		/// <summary>
+		/// 列舉中移到下一個對象，若無對象則返回 false(System.Collections.IEnumerator 成員)
+		/// </summary> 
+		/// <remarks>若列舉中一開始并沒有任何對象，則第一次調動 MoveNext 便會返回 false</remarks> 
+		/// <returns>列舉中移到下一個對象返回 true，否則返回 false</returns> 
+		bool System.Collections.IEnumerator.MoveNext() 
+		{
+			return _enumerator.MoveNext(); 
+		}
+		
+		/// <summary>
+		/// 設定列舉返回到集合開始前的位置 
+		/// </summary> 
+		public void Reset() 
+		{
+			_enumerator.Reset(); 
+		}
+
+		/// <summary>
+		/// 設定列舉返回到集合開始前的位置(System.Collections.IEnumerator 成員) 
+		/// </summary> 
+		void System.Collections.IEnumerator.Reset() 
+		{
+			_enumerator.Reset(); 
+		}
+	}
+}
