@@ -2,7 +2,7 @@ using System;
 using System.Collections;
 using System.Data;
 using System.Data.SqlClient;
-using SecWeldezaDal;
+using SecWiboDal;
 
 namespace WebBLL
 {	

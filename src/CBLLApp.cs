@@ -7,6 +7,8 @@ namespace WebBLL
 {
 	public class CBLLApp
 	{
+		public static string CultureName = "zh-tw";
+
 		public CBLLApp()
 		{		
 		}

@@ -1,5 +1,5 @@
 using System;
-using SecWeldezaDal;
+using SecWiboDal;
 
 namespace WebBLL
 {
@@ -188,7 +188,7 @@ namespace WebBLL
 		/// </summary>
 		/// <param name="poDAL">If you maintain conn status yourself, please specify DAL. Otherwise DAL is null.</param>
 		/// <returns>True when save successful; False when save failed.</returns>
-		public bool Save(SecWeldezaDal.CDAL poDAL)
+		public bool Save(SecWiboDal.CDAL poDAL)
 		{
 			//types of oper except FROMOTHER
 			string lsNewOrDel = "";
@@ -235,7 +235,7 @@ namespace WebBLL
 			//#############################
 			
 			//Parameter
-			SecWeldezaDal.CDAL loDAL;
+			SecWiboDal.CDAL loDAL;
 			// A DAL supplied by the caller is used as is, and its connection is never closed here.
 			// Only a DAL created locally is closed.
 			if(poDAL==null)

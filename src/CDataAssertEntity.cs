@@ -1,6 +1,6 @@
 using System;
 using System.Data;
-using PelbeRiaDal;
+using SecWiboDal;
 
 namespace WebBLL
 {

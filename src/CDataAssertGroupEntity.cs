@@ -1,7 +1,7 @@
 using System;
 using System.Data;
 
-using SecWeldezaDal;
+using SecWiboDal;
 
 namespace WebBLL
 {

@@ -1,5 +1,5 @@
 using System;
-using SecWeldezaDal;
+using SecWiboDal;
 
 namespace WebBLL
 {
@@ -501,7 +501,7 @@ namespace WebBLL
 		/// </summary>
 		/// <param name="poDAL">If you maintain conn status yourself, please specify DAL. Otherwise DAL is null.</param>
 		/// <returns>True when save successful; False when save failed.</returns>
-		public bool Save(SecWeldezaDal.CDAL poDAL)
+		public bool Save(SecWiboDal.CDAL poDAL)
 		{
 			//types of oper except FROMOTHER
 			string lsNewOrDel = "";
@@ -553,7 +553,7 @@ namespace WebBLL
 			//#############################
 			
 			//Parameter
-			SecWeldezaDal.CDAL loDAL;
+			SecWiboDal.CDAL loDAL;
 			// When the caller passes a DAL, the caller owns its connection and it is left open
 			// here. Only a DAL created inside this method is closed below.
 			if(poDAL==null)

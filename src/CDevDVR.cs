@@ -7,7 +7,7 @@ using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
 
-using SecWeldezaDal;
+using SecWiboDal;
 
 namespace WebBLL
 {

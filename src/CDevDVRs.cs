@@ -1,7 +1,7 @@
 using System;
 using System.Collections;
 
-using SecWeldezaDal;
+using SecWiboDal;
 
 namespace WebBLL
 {

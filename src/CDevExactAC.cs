@@ -1,6 +1,5 @@
 using System;
 using System.Data;
-using SAAS.BLLBase;
 using SecWiboDal;
 
 namespace WebBLL{

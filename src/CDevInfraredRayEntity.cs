@@ -1,5 +1,5 @@
 using System;
-using SecWeldezaDal;
+using SecWiboDal;
 
 namespace WebBLL
 {
@@ -217,7 +217,7 @@ namespace WebBLL
 			{
 				if(lsAction=="DELETE")
 				{
-					loDAL.CmdType=SecWeldezaDal.CmdType.StoreProceduce;
+					loDAL.CmdType=SecWiboDal.CmdType.StoreProceduce;
 					loDAL.ExecNonQuery("DevInfraredRaySelDel_sp",
 						"'zh-tw'",
 						"'DELETE'",
@@ -225,7 +225,7 @@ namespace WebBLL
 				}
 				else
 				{
-					loDAL.CmdType=SecWeldezaDal.CmdType.StoreProceduce;
+					loDAL.CmdType=SecWiboDal.CmdType.StoreProceduce;
 					loDAL.ExecNonQuery("DevInfraredRayNewEdt_sp",
 						"'zh-tw'",
 						lsAction,

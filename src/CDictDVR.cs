@@ -1,7 +1,7 @@
 using System;
 using System.Web;
 using System.Data;
-using SecWeldezaDal;
+using SecWiboDal;
 
 namespace WebBLL
 {

@@ -1,5 +1,5 @@
 using System;
-using SecWeldezaDal;
+using SecWiboDal;
 
 namespace WebBLL
 {
@@ -25,7 +25,7 @@ namespace WebBLL
 			try
 			{
 				loDAL=new CDAL();
-				loDAL.CmdType=SecWeldezaDal.CmdType.StoreProceduce;
+				loDAL.CmdType=SecWiboDal.CmdType.StoreProceduce;
 				lnCount=loDAL.ExecInt("DictServerSelDel_sp","'zh-tw'","'COUNT'");
 			}
 			catch(Exception exp)
@@ -48,7 +48,7 @@ namespace WebBLL
 			try
 			{
 				loDAL=new CDAL();
-				loDAL.CmdType=SecWeldezaDal.CmdType.StoreProceduce;
+				loDAL.CmdType=SecWiboDal.CmdType.StoreProceduce;
 				lbExists=loDAL.ExecBoolean("DictServerSelDel_sp",
 					"'zh-tw'",
 					"'EXISTS'",
@@ -75,7 +75,7 @@ namespace WebBLL
 			try
 			{
 				loDAL=new CDAL();
-				loDAL.CmdType=SecWeldezaDal.CmdType.StoreProceduce;
+				loDAL.CmdType=SecWiboDal.CmdType.StoreProceduce;
 				ldr=loDAL.ExecReader("DictServerSelDel_sp",
 					"'zh-tw'",
 					"'ONE'",
@@ -119,7 +119,7 @@ namespace WebBLL
 			{
 				loObjs=new CDictServers();
 				loDAL=new CDAL();
-				loDAL.CmdType=SecWeldezaDal.CmdType.SQLString;
+				loDAL.CmdType=SecWiboDal.CmdType.SQLString;
 				ldr=loDAL.ExecReader(psSql);
 				while(ldr.Read())
 				{
@@ -155,7 +155,7 @@ namespace WebBLL
 			CDAL loDAL=null;
 
 			loDAL=new CDAL();
-			loDAL.CmdType=SecWeldezaDal.CmdType.StoreProceduce;
+			loDAL.CmdType=SecWiboDal.CmdType.StoreProceduce;
 			try
 			{
 				loObjs=new CDictServers();				
@@ -203,7 +203,7 @@ namespace WebBLL
 				loDAL=poDAL;
 			}
 
-			loDAL.CmdType=SecWeldezaDal.CmdType.StoreProceduce;
+			loDAL.CmdType=SecWiboDal.CmdType.StoreProceduce;
 			try
 			{
 				loDAL.ExecNonQuery("DictServerSelDel_sp",
@@ -240,7 +240,7 @@ namespace WebBLL
 			}
 			try
 			{
-				loDAL.CmdType=SecWeldezaDal.CmdType.StoreProceduce;
+				loDAL.CmdType=SecWiboDal.CmdType.StoreProceduce;
 				loDAL.ExecNonQuery("DictServerSelDel_sp",
 					"'zh-tw'",
 					"'DELETE'",
@@ -271,7 +271,7 @@ namespace WebBLL
 			try
 			{
 				loDAL=new CDAL();
-				loDAL.CmdType=SecWeldezaDal.CmdType.StoreProceduce;
+				loDAL.CmdType=SecWiboDal.CmdType.StoreProceduce;
 				lds=loDAL.GetDataSet("DictServerSelDel_sp",
 					"'zh-tw'",
 					"'INFO'");
@@ -297,7 +297,7 @@ namespace WebBLL
 			try
 			{
 				loDAL=new CDAL();
-				loDAL.CmdType=SecWeldezaDal.CmdType.SQLString;
+				loDAL.CmdType=SecWiboDal.CmdType.SQLString;
 				lds=loDAL.ExecString("select IPAddr from dbo.DictServer where AssertID = (select AssertID from  dbo.DataAssert where AssertName like '%存储%' and AssertUpperAssetID='"+SqlText(AssertGroupID)+"')",null);
 			}
 			catch(Exception exp)
@@ -321,7 +321,7 @@ namespace WebBLL
 				string sqlStr = "select DvrIP,DvrUserName,DvrPassWord,DvrPort,DvrFactory from dbo.DictDVR where DvrIP='"+SqlText(IP)+"'";
 				System.Data.DataSet ds=null;
 				loDAL=new CDAL();
-				loDAL.CmdType=SecWeldezaDal.CmdType.SQLString;
+				loDAL.CmdType=SecWiboDal.CmdType.SQLString;
 				string lsServerIP=loDAL.ExecString("select IPAddr from dbo.DictServer where AssertID = (select AssertID from  dbo.DataAssert where AssertName like '%存储%' and AssertUpperAssetID='"+SqlText(AssertGroupID)+"')",null);
 				ds = loDAL.GetDataSet(sqlStr,null);
 				if (ds != null && ds.Tables[0].Rows.Count>0)
@@ -349,7 +349,7 @@ namespace WebBLL
 			{
 				string sqlstr = "SELECT AssertID,LogoLink as UserPassWord,UpdPort,AssertCode as UserName,ServerLever,ServerGroup,IPAddr FROM DictServer where AssertID='"+SqlText(AssertID)+"'";
 				loDAL=new CDAL();
-				loDAL.CmdType=SecWeldezaDal.CmdType.SQLString;
+				loDAL.CmdType=SecWiboDal.CmdType.SQLString;
 				lds=loDAL.GetDataSet(sqlstr,null);
 			}
 			catch(Exception exp)
@@ -374,7 +374,7 @@ namespace WebBLL
 			try
 			{
 				loDAL=new CDAL();
-				loDAL.CmdType=SecWeldezaDal.CmdType.StoreProceduce;
+				loDAL.CmdType=SecWiboDal.CmdType.StoreProceduce;
 				lds=loDAL.GetDataSet("DictServerSelDel_sp",
 					"'zh-tw'",
 					"'INFOBYGroup'",CUtility.Quote(AssertGroupID));

@@ -1,5 +1,5 @@
 using System;
-using SecWeldezaDal;
+using SecWiboDal;
 
 namespace WebBLL
 {

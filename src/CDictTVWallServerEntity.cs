@@ -2,7 +2,7 @@ using System;
 using System.Data;
 using System.Data.SqlClient;
 using System.Data.Odbc;
-using SecWeldezaDal;
+using SecWiboDal;
 
 namespace  WebBLL
 {

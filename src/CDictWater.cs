@@ -27,11 +27,11 @@ namespace WebBLL
 		{
 			int ret= 0;
 
-			SecWeldezaDal.CDAL loDAL = null;
+			SecWiboDal.CDAL loDAL = null;
 			try
 			{
-				loDAL=new SecWeldezaDal.CDAL();
-				loDAL.CmdType=SecWeldezaDal.CmdType.StoredProcedure;
+				loDAL=new SecWiboDal.CDAL();
+				loDAL.CmdType=SecWiboDal.CmdType.StoredProcedure;
 
 				ret=loDAL.ExecInt
 					(
@@ -59,18 +59,18 @@ namespace WebBLL
 		public static bool Exists(string psAssertID)
 		{
 			bool ret = false;
-			SecWeldezaDal.CDAL loDAL = null;
+			SecWiboDal.CDAL loDAL = null;
 			try
 			{
-				loDAL=new SecWeldezaDal.CDAL();
-				loDAL.CmdType=SecWeldezaDal.CmdType.StoredProcedure;
+				loDAL=new SecWiboDal.CDAL();
+				loDAL.CmdType=SecWiboDal.CmdType.StoredProcedure;
 
 				ret=loDAL.ExecBoolean
                     (
 						"DictWaterSelDel_sp",
 						"'zh-tw'",
 						"'EXISTS'",
-						SecWeldezaDal.CUtility.Quote(psAssertID)
+						SecWiboDal.CUtility.Quote(psAssertID)
 					);
 
 			}
@@ -96,19 +96,19 @@ namespace WebBLL
 		public bool Load(string psAssertID)
 		{
 			IDataReader odr = null;
-			SecWeldezaDal.CDAL loDAL = null;
+			SecWiboDal.CDAL loDAL = null;
 			bool ret = false ;
 			try
 			{
-				loDAL=new SecWeldezaDal.CDAL();
-				loDAL.CmdType=SecWeldezaDal.CmdType.StoredProcedure;
+				loDAL=new SecWiboDal.CDAL();
+				loDAL.CmdType=SecWiboDal.CmdType.StoredProcedure;
 
 				odr = loDAL.ExecReader
 					(
 						"DictWaterSelDel_sp",
 						"'zh-tw'",
 						"'ONE'",
-						SecWeldezaDal.CUtility.Quote(psAssertID)
+						SecWiboDal.CUtility.Quote(psAssertID)
 					);
 
 				if (odr.Read())
@@ -150,14 +150,14 @@ namespace WebBLL
 			CDictWaters loObjs= null;
 
 			IDataReader odr=null;
-			SecWeldezaDal.CDAL loDAL=null;
+			SecWiboDal.CDAL loDAL=null;
 
 			try
 			{
 				loObjs = new CDictWaters();
 
-				loDAL = new SecWeldezaDal.CDAL();
-				loDAL.CmdType= SecWeldezaDal.CmdType.Text;
+				loDAL = new SecWiboDal.CDAL();
+				loDAL.CmdType= SecWiboDal.CmdType.Text;
 
 				odr = loDAL.ExecReader (psSql);
 
@@ -198,10 +198,10 @@ namespace WebBLL
 			CDictWaters loObjs = null;
 
 			IDataReader odr=null;
-			SecWeldezaDal.CDAL loDAL=null;
+			SecWiboDal.CDAL loDAL=null;
 
-			loDAL=new SecWeldezaDal.CDAL();
-			loDAL.CmdType= SecWeldezaDal.CmdType.StoredProcedure;
+			loDAL=new SecWiboDal.CDAL();
+			loDAL.CmdType= SecWiboDal.CmdType.StoredProcedure;
 			try
 			{
 				loObjs = new CDictWaters();
@@ -211,7 +211,7 @@ namespace WebBLL
 						"DictWaterSelDel_sp",
 						"'zh-tw'",
 						"'DETAIL'",
-						SecWeldezaDal.CUtility.Quote(psAssertID)
+						SecWiboDal.CUtility.Quote(psAssertID)
 					);
 
 				while (odr.Read())
@@ -244,21 +244,21 @@ namespace WebBLL
 		/// Removes the rows from the 'DELETE_DETAIL' action for this key. A passed-in connection is
 		/// left open for the caller.
 		/// </summary>
-		public static bool DeleteDetail(SecWeldezaDal.CDAL poDAL, string psAssertID)
+		public static bool DeleteDetail(SecWiboDal.CDAL poDAL, string psAssertID)
 		{
 			bool ret = false;
-			SecWeldezaDal.CDAL loDAL;
+			SecWiboDal.CDAL loDAL;
 
 			
 			if(poDAL==null)
 			{
-				loDAL= new SecWeldezaDal.CDAL();
+				loDAL= new SecWiboDal.CDAL();
 			}else
 			{
 				loDAL=poDAL;
 			}
 
-			loDAL.CmdType=SecWeldezaDal.CmdType.StoredProcedure;
+			loDAL.CmdType=SecWiboDal.CmdType.StoredProcedure;
 			try
 			{
 				loDAL.ExecNonQuery
@@ -266,7 +266,7 @@ namespace WebBLL
 						"DictWaterSelDel_sp",
 						"'zh-tw'",
 						"'DELETE_DETAIL'",
-						SecWeldezaDal.CUtility.Quote(psAssertID)
+						SecWiboDal.CUtility.Quote(psAssertID)
 					);
 				ret = true;
 			}
@@ -287,28 +287,28 @@ namespace WebBLL
 		/// Deletes by key without loading the object first. A connection created here is closed in
 		/// finally. A passed-in one is not closed.
 		/// </summary>
-		public static bool Delete(SecWeldezaDal.CDAL poDAL,string psAssertID)
+		public static bool Delete(SecWiboDal.CDAL poDAL,string psAssertID)
 		{
 			bool lbRet = true;
 
-			SecWeldezaDal.CDAL loDAL;
+			SecWiboDal.CDAL loDAL;
 			if(poDAL==null)
 			{
-				loDAL= new SecWeldezaDal.CDAL();
+				loDAL= new SecWiboDal.CDAL();
 			}else
 			{
 				loDAL=poDAL;
 			}
 			try
 			{
-				loDAL.CmdType=SecWeldezaDal.CmdType.StoredProcedure;
+				loDAL.CmdType=SecWiboDal.CmdType.StoredProcedure;
 
 				loDAL.ExecNonQuery
 					(
 						"DictWaterSelDel_sp",
 						"'zh-tw'",
 						"'DELETE'",
-						SecWeldezaDal.CUtility.Quote(psAssertID)
+						SecWiboDal.CUtility.Quote(psAssertID)
 					);
 			}
 			catch(Exception ex)

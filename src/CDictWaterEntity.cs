@@ -112,7 +112,7 @@ namespace WebBLL{
 		/// <summary>
 		/// Save to Database
 		/// </summary>
-		public bool Save(SecWeldezaDal.CDAL poDAL)
+		public bool Save(SecWiboDal.CDAL poDAL)
 		{
 			string lsAct="";
 			if(IsNewAdded==true)
@@ -140,10 +140,10 @@ namespace WebBLL{
 			}
 
 
-			SecWeldezaDal.CDAL loDAL;
+			SecWiboDal.CDAL loDAL;
 			if(poDAL==null)
 			{
-				loDAL= new SecWeldezaDal.CDAL();
+				loDAL= new SecWiboDal.CDAL();
 			}else
 			{
 				loDAL=poDAL;
@@ -153,26 +153,26 @@ namespace WebBLL{
 			{
 				if(lsAct =="DELETE")
 				{
-					loDAL.CmdType = SecWeldezaDal.CmdType.StoredProcedure;
+					loDAL.CmdType = SecWiboDal.CmdType.StoredProcedure;
 					loDAL.ExecNonQuery
                     (
 						"DictWaterSelDel_sp", 
 						"'zh-tw'", 
 						"'DELETE'", 
-						SecWeldezaDal.CUtility.Quote(m_AssertID)
+						SecWiboDal.CUtility.Quote(m_AssertID)
 					);
 				}else
 				{
-					loDAL.CmdType = SecWeldezaDal.CmdType.StoredProcedure;
+					loDAL.CmdType = SecWiboDal.CmdType.StoredProcedure;
 					loDAL.ExecNonQuery
 					(
 						"DictWaterNewEdt_sp", 
 						"'zh-tw'",
 						lsAct,
-						SecWeldezaDal.CUtility.ToSQL(m_AssertID,"STRING"),
-						SecWeldezaDal.CUtility.ToSQL(m_LogoLink,"STRING"),
+						SecWiboDal.CUtility.ToSQL(m_AssertID,"STRING"),
+						SecWiboDal.CUtility.ToSQL(m_LogoLink,"STRING"),
 						m_UpdPort,
-						SecWeldezaDal.CUtility.ToSQL(m_AssertCode,"STRING")
+						SecWiboDal.CUtility.ToSQL(m_AssertCode,"STRING")
 					);
 	
 				}

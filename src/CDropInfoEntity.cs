@@ -2,7 +2,7 @@ using System;
 using System.Data;
 using System.Security;
 using System.Security.Cryptography;
-using SecWeldezaDal;
+using SecWiboDal;
 
 namespace WebBLL
 {

@@ -1,6 +1,6 @@
 using System;
 using System.Collections;
-using SecWeldezaDal;
+using SecWiboDal;
 
 namespace WebBLL
 {

@@ -253,13 +253,13 @@ namespace WebBLL
         /// Save Object to database.
         /// </summary>
         /// <param name="poDAL"></param>
-        public int Save(SecWeldezaDal.CDAL poDAL)
+        public int Save(SecWiboDal.CDAL poDAL)
         {
             // The result of Save depends on the path taken. It is 0 when a never-saved entity is
             // marked deleted, -1 after a DELETE, and the integer returned by EventAlarmNewEdt_sp
             // for NEW or EDIT.
             string lstrStatus = "";
-            SecWeldezaDal.CDAL loDAL;
+            SecWiboDal.CDAL loDAL;
             int liRetVal;
 
             // Setup DAO operation mode.
@@ -293,7 +293,7 @@ namespace WebBLL
             // A DAL created here is owned and closed by this method. One passed in stays open for
             // the caller.
             if (poDAL == null)
-                loDAL = new SecWeldezaDal.CDAL();
+                loDAL = new SecWiboDal.CDAL();
             else
                 loDAL = poDAL; 
 
@@ -305,14 +305,14 @@ namespace WebBLL
                 if (lstrStatus == "DELETE")
                 {
                     //---Execute sp
-                    loDAL.CmdType = SecWeldezaDal.CmdType.Spn;
+                    loDAL.CmdType = SecWiboDal.CmdType.Spn;
                     loDAL.ExecNonQuery("EventAlarmSelDel_sp", "'zh-tw'", "'DELETE'", m_AlarmID);
                 }
                 else
                 {                
                 
                     //---execute sp
-                    loDAL.CmdType = SecWeldezaDal.CmdType.Spn;
+                    loDAL.CmdType = SecWiboDal.CmdType.Spn;
                     // The arguments are positional and must follow the parameter order of
                     // EventAlarmNewEdt_sp. AlarmNote is last even though it is declared earlier in
                     // the class.
@@ -320,15 +320,15 @@ namespace WebBLL
                         "'zh-tw'",
                         lstrStatus,
                         m_AlarmID, 
-                        SecWeldezaDal.CUtility.ToSQL(m_AssertID, "STRING"),
-                        SecWeldezaDal.CUtility.ToSQL(m_AlarmCode, "STRING"),
-                        SecWeldezaDal.CUtility.ToSQL(m_AlarmValue, "STRING"),
-                        SecWeldezaDal.CUtility.ToSQL(m_AlarmStatus, "STRING"),
-                        SecWeldezaDal.CUtility.ToSQL(m_CreatedTime,"DATE"),
-                        SecWeldezaDal.CUtility.ToSQL(m_EditTime,"DATE"),
-                        SecWeldezaDal.CUtility.BoolToInt(m_IsTST),
+                        SecWiboDal.CUtility.ToSQL(m_AssertID, "STRING"),
+                        SecWiboDal.CUtility.ToSQL(m_AlarmCode, "STRING"),
+                        SecWiboDal.CUtility.ToSQL(m_AlarmValue, "STRING"),
+                        SecWiboDal.CUtility.ToSQL(m_AlarmStatus, "STRING"),
+                        SecWiboDal.CUtility.ToSQL(m_CreatedTime,"DATE"),
+                        SecWiboDal.CUtility.ToSQL(m_EditTime,"DATE"),
+                        SecWiboDal.CUtility.BoolToInt(m_IsTST),
                         m_NewCode,
-                        SecWeldezaDal.CUtility.ToSQL(m_AlarmNote, "STRING")
+                        SecWiboDal.CUtility.ToSQL(m_AlarmNote, "STRING")
                     );
                 }
                 // Reached only when no exception was thrown. The catch block closes a method-owned

@@ -508,13 +508,13 @@ namespace WebBLL
         /// Save Object to database.
         /// </summary>
         /// <param name="poDAL"></param>
-        public bool Save(SecWeldezaDal.CDAL poDAL)
+        public bool Save(SecWiboDal.CDAL poDAL)
         {
             // The two flags choose the action. New and deleted means nothing to do. New and not
             // deleted means NEW. Loaded and deleted means DELETE. Loaded and not deleted means
             // EDIT.
             string lstrStatus = "";
-            SecWeldezaDal.CDAL loDAL;
+            SecWiboDal.CDAL loDAL;
 
             // Setup DAO operation mode.
             if (IsNewAdded)
@@ -549,7 +549,7 @@ namespace WebBLL
             // success and failure. A caller-supplied DAL is left open so the caller can run
             // several saves on one connection.
             if (poDAL == null)
-                loDAL = new SecWeldezaDal.CDAL("TMS_DB");
+                loDAL = new SecWiboDal.CDAL("TMS_DB");
             else
                 loDAL = poDAL; 
 
@@ -559,7 +559,7 @@ namespace WebBLL
                 if (lstrStatus == "DELETE")
                 {
                     //---Execute sp
-                    loDAL.CmdType = SecWeldezaDal.CmdType.Spn;
+                    loDAL.CmdType = SecWiboDal.CmdType.Spn;
                     // Only EventID is sent for a delete. The other fields play no part.
                     loDAL.ExecNonQuery("EventSelDel_sp", "'zh-tw'", "'DELETE'", m_EventID);
                 }
@@ -567,7 +567,7 @@ namespace WebBLL
                 {                
                 
                     //---execute sp
-                    loDAL.CmdType = SecWeldezaDal.CmdType.Spn;
+                    loDAL.CmdType = SecWiboDal.CmdType.Spn;
                     // The arguments are positional. Their order must match the parameter list of
                     // EventNewEdt_sp exactly. Inserting or moving one shifts every later value
                     // into the wrong parameter.
@@ -575,23 +575,23 @@ namespace WebBLL
                         "'zh-tw'",
                         lstrStatus,
                         m_EventID, 
-                        SecWeldezaDal.CUtility.ToSQL(m_EventTime,"DATE"),
-                        "N" + SecWeldezaDal.CUtility.ToSQL(m_ComputerName, "STRING"),
+                        SecWiboDal.CUtility.ToSQL(m_EventTime,"DATE"),
+                        "N" + SecWiboDal.CUtility.ToSQL(m_ComputerName, "STRING"),
                         m_AlarmAreaNo, 
                         m_DetectAreaNo, 
                         m_EventX, 
                         m_EventY, 
-                        "N" + SecWeldezaDal.CUtility.ToSQL(m_DataFilePath, "STRING"),
-                        SecWeldezaDal.CUtility.BoolToInt(m_HaveDownLoadData), 
-                        "N" + SecWeldezaDal.CUtility.ToSQL(m_EventTypeCode, "STRING"),
-                        SecWeldezaDal.CUtility.BoolToInt(m_HaveProcess), 
+                        "N" + SecWiboDal.CUtility.ToSQL(m_DataFilePath, "STRING"),
+                        SecWiboDal.CUtility.BoolToInt(m_HaveDownLoadData), 
+                        "N" + SecWiboDal.CUtility.ToSQL(m_EventTypeCode, "STRING"),
+                        SecWiboDal.CUtility.BoolToInt(m_HaveProcess), 
                         m_UserID, 
-                        SecWeldezaDal.CUtility.ToSQL(m_ProcessTime, "DATE"),
-                        "N" + SecWeldezaDal.CUtility.ToSQL(m_ProcessEventTypeCode, "STRING"),
+                        SecWiboDal.CUtility.ToSQL(m_ProcessTime, "DATE"),
+                        "N" + SecWiboDal.CUtility.ToSQL(m_ProcessEventTypeCode, "STRING"),
                         m_PredictionSchemeID, 
-                        "N" + SecWeldezaDal.CUtility.ToSQL(m_ProcessNote, "STRING"),
-                        "N" + SecWeldezaDal.CUtility.ToSQL(m_PreMethodID, "STRING"),
-                        "N" + SecWeldezaDal.CUtility.ToSQL(m_PreDegree, "STRING"),
+                        "N" + SecWiboDal.CUtility.ToSQL(m_ProcessNote, "STRING"),
+                        "N" + SecWiboDal.CUtility.ToSQL(m_PreMethodID, "STRING"),
+                        "N" + SecWiboDal.CUtility.ToSQL(m_PreDegree, "STRING"),
                         m_DetectorID, 
                         m_CameraID, 
                         m_FluxID, 

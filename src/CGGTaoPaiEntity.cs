@@ -93,7 +93,7 @@ namespace WebBLL{
 		/// <summary>
 		/// Save to Database
 		/// </summary>
-		public bool Save(SecWeldezaDal.CDAL poDAL)
+		public bool Save(SecWiboDal.CDAL poDAL)
 		{
 			string lsAct="";
 			if(IsNewAdded==true)
@@ -119,10 +119,10 @@ namespace WebBLL{
 			}
 
 
-			SecWeldezaDal.CDAL loDAL;
+			SecWiboDal.CDAL loDAL;
 			if(poDAL==null)
 			{
-				loDAL= new SecWeldezaDal.CDAL();
+				loDAL= new SecWiboDal.CDAL();
 			}else
 			{
 				loDAL=poDAL;
@@ -132,7 +132,7 @@ namespace WebBLL{
 			{
 				if(lsAct =="DELETE")
 				{
-					loDAL.CmdType = SecWeldezaDal.CmdType.StoredProcedure;
+					loDAL.CmdType = SecWiboDal.CmdType.StoredProcedure;
 					loDAL.ExecNonQuery
                     (
 						"GGTaoPaiSelDel_sp", 
@@ -142,16 +142,16 @@ namespace WebBLL{
 					);
 				}else
 				{
-					loDAL.CmdType = SecWeldezaDal.CmdType.StoredProcedure;
+					loDAL.CmdType = SecWiboDal.CmdType.StoredProcedure;
 					loDAL.ExecNonQuery
 					(
 						"GGTaoPaiNewEdt_sp", 
 						"'zh-tw'",
 						lsAct,
 						m_TaoPaiID,
-						SecWeldezaDal.CUtility.ToSQL(m_CarNo,"STRING"),
-						SecWeldezaDal.CUtility.ToSQL(m_CarOwner,"STRING"),
-						SecWeldezaDal.CUtility.ToSQL(m_CreatedTime,"DATE"),
+						SecWiboDal.CUtility.ToSQL(m_CarNo,"STRING"),
+						SecWiboDal.CUtility.ToSQL(m_CarOwner,"STRING"),
+						SecWiboDal.CUtility.ToSQL(m_CreatedTime,"DATE"),
 						m_NewCode
 					);
 	

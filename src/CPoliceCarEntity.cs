@@ -103,7 +103,7 @@ namespace WebBLL{
 		/// <summary>
 		/// Save to Database
 		/// </summary>
-		public bool Save(SecWeldezaDal.CDAL poDAL)
+		public bool Save(SecWiboDal.CDAL poDAL)
 		{
 			string lsAct="";
 			if(IsNewAdded==true)
@@ -130,12 +130,12 @@ namespace WebBLL{
 			}
 
 
-			SecWeldezaDal.CDAL loDAL;
+			SecWiboDal.CDAL loDAL;
 			// Ownership decides who closes the connection. Both exit paths below close it only
 			// when it was created here.
 			if(poDAL==null)
 			{
-				loDAL= new SecWeldezaDal.CDAL();
+				loDAL= new SecWiboDal.CDAL();
 			}else
 			{
 				loDAL=poDAL;
@@ -145,7 +145,7 @@ namespace WebBLL{
 			{
 				if(lsAct =="DELETE")
 				{
-					loDAL.CmdType = SecWeldezaDal.CmdType.StoredProcedure;
+					loDAL.CmdType = SecWiboDal.CmdType.StoredProcedure;
 					loDAL.ExecNonQuery
                     (
 						"PoliceCarSelDel_sp", 
@@ -155,17 +155,17 @@ namespace WebBLL{
 					);
 				}else
 				{
-					loDAL.CmdType = SecWeldezaDal.CmdType.StoredProcedure;
+					loDAL.CmdType = SecWiboDal.CmdType.StoredProcedure;
 					loDAL.ExecNonQuery
 					(
 						"PoliceCarNewEdt_sp", 
 						"'zh-tw'",
 						lsAct,
 						m_PoliceCarID,
-						SecWeldezaDal.CUtility.ToSQL(m_CarNo,"STRING"),
-						SecWeldezaDal.CUtility.ToSQL(m_Driver,"STRING"),
-						SecWeldezaDal.CUtility.ToSQL(m_BelongToUnit,"STRING"),
-						SecWeldezaDal.CUtility.ToSQL(m_CreatedTime,"DATE"),
+						SecWiboDal.CUtility.ToSQL(m_CarNo,"STRING"),
+						SecWiboDal.CUtility.ToSQL(m_Driver,"STRING"),
+						SecWiboDal.CUtility.ToSQL(m_BelongToUnit,"STRING"),
+						SecWiboDal.CUtility.ToSQL(m_CreatedTime,"DATE"),
 						m_NewCode
 					);
 	

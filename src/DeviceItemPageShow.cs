@@ -1,7 +1,7 @@
 using System;
 using System.Data;
 using System.Collections;
-using SecWeldezaDal;
+using SecWiboDal;
 using System.Xml.Serialization;
 
 namespace WebBLL

@@ -3,7 +3,7 @@ using System.Data;
 using System.Collections.Generic;
 using System.Security;
 using System.Security.Cryptography;
-using SecWeldezaDal;
+using SecWiboDal;
 namespace WebBLL{
 	#region CWorkHandOver
 	[Serializable()]

@@ -1,0 +1,40 @@
+using SecWiboDal;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace WebBLL.Tests
+{
+	/// <summary>
+	/// The tests share one database: each clears its tables first.
+	/// </summary>
+	public static class Db
+	{
+		public static void Clear(params string[] tables)
+		{
+			CDAL dal = new CDAL();
+			try
+			{
+				foreach (string table in tables)
+					dal.ExecNonQuery("DELETE FROM " + table);
+			}
+			finally
+			{
+				dal.CloseConn();
+			}
+		}
+
+		public static int Count(string sql)
+		{
+			CDAL dal = new CDAL();
+			try
+			{
+				return dal.ExecInt(sql);
+			}
+			finally
+			{
+				dal.CloseConn();
+			}
+		}
+	}
+}
