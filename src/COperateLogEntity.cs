@@ -216,7 +216,7 @@ public class COperateLogEntity
 				lcStatus = "EDIT";
 		}
 
-		if(lcStatus == "NEW")
+		if(lcStatus != "NEW")
 		{
 			if(m_SeqNo == 0)
 			{  
