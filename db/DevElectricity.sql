@@ -1,0 +1,76 @@
+-- Electricity meters: CDevElectricity, CDevElectricityEntity; also cleared by CDeviceInfo through 'DELETE_DETAIL'.
+-- One row per device, keyed by the DeviceID of its DeviceInfo record.
+DROP TABLE IF EXISTS DevElectricity;
+CREATE TABLE DevElectricity (
+	DeviceID varchar(50) NOT NULL PRIMARY KEY,
+	DeviceName varchar(100),
+	AlarmTypeID varchar(50),
+	DeviceAddr int,
+	`Top` int,
+	`Left` int,
+	Width int,
+	Height int,
+	DeviceMemo varchar(500),
+	X int,
+	Y int,
+	ContinuousID varchar(50),
+	SMS varchar(255),
+	Voice varchar(255),
+	AlarmUserId varchar(500),
+	UpdPort int
+);
+
+DROP PROCEDURE IF EXISTS DevElectricitySelDel_sp;
+DELIMITER //
+-- pArg: the DeviceID, or the DeviceAddr ('VWWHERE2').
+CREATE PROCEDURE DevElectricitySelDel_sp(IN pLang varchar(10), IN pMode varchar(20), IN pArg varchar(4000))
+BEGIN
+	IF pMode = 'COUNT' THEN
+		SELECT COUNT(*) FROM DevElectricity;
+	ELSEIF pMode = 'EXISTS' THEN
+		SELECT COUNT(*) FROM DevElectricity WHERE DeviceID = pArg;
+	ELSEIF pMode = 'ONE' THEN
+		SELECT * FROM DevElectricity WHERE DeviceID = pArg;
+	ELSEIF pMode = 'DETAIL' THEN
+		SELECT * FROM DevElectricity WHERE DeviceID = pArg ORDER BY DeviceID;
+	ELSEIF pMode = 'EACVW' THEN
+		SELECT * FROM DevElectricity ORDER BY DeviceID;
+	ELSEIF pMode = 'VWWHERE' THEN
+		SELECT * FROM DevElectricity WHERE DeviceID = pArg ORDER BY DeviceID;
+	ELSEIF pMode = 'VWWHERE2' THEN
+		SELECT * FROM DevElectricity WHERE DeviceAddr = pArg ORDER BY DeviceID;
+	ELSEIF pMode = 'DELETE' OR pMode = 'DELETE_DETAIL' THEN
+		DELETE FROM DevElectricity WHERE DeviceID = pArg;
+	END IF;
+END //
+DELIMITER ;
+
+DROP PROCEDURE IF EXISTS DevElectricityNewEdt_sp;
+DELIMITER //
+CREATE PROCEDURE DevElectricityNewEdt_sp(IN pLang varchar(10), IN pAction varchar(10),
+	IN pDeviceID varchar(50),
+	IN pDeviceName varchar(100),
+	IN pAlarmTypeID varchar(50),
+	IN pDeviceAddr int,
+	IN pTop int,
+	IN pLeft int,
+	IN pWidth int,
+	IN pHeight int,
+	IN pDeviceMemo varchar(500),
+	IN pX int,
+	IN pY int,
+	IN pContinuousID varchar(50),
+	IN pSMS varchar(255),
+	IN pVoice varchar(255),
+	IN pAlarmUserId varchar(500),
+	IN pUpdPort int)
+BEGIN
+	IF pAction = 'NEW' THEN
+		INSERT INTO DevElectricity (DeviceID, DeviceName, AlarmTypeID, DeviceAddr, `Top`, `Left`, Width, Height, DeviceMemo, X, Y, ContinuousID, SMS, Voice, AlarmUserId, UpdPort)
+		VALUES (pDeviceID, pDeviceName, pAlarmTypeID, pDeviceAddr, pTop, pLeft, pWidth, pHeight, pDeviceMemo, pX, pY, pContinuousID, pSMS, pVoice, pAlarmUserId, pUpdPort);
+	ELSEIF pAction = 'EDIT' THEN
+		UPDATE DevElectricity SET DeviceName = pDeviceName, AlarmTypeID = pAlarmTypeID, DeviceAddr = pDeviceAddr, `Top` = pTop, `Left` = pLeft, Width = pWidth, Height = pHeight, DeviceMemo = pDeviceMemo, X = pX, Y = pY, ContinuousID = pContinuousID, SMS = pSMS, Voice = pVoice, AlarmUserId = pAlarmUserId, UpdPort = pUpdPort
+		WHERE DeviceID = pDeviceID;
+	END IF;
+END //
+DELIMITER ;
