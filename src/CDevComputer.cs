@@ -285,7 +285,7 @@ namespace WebBLL
 				odal=new CDAL();
 				odal.CmdType = CmdType.StoreProcedure;
 				ds1 =(DataSet)odal.GetDataSet("DevComputerSelDel_sp", "'zh-tw'", 
-					"'DEVID'");
+					"'DEVID'",CUtility.Quote(strDeviceID));
 			}
 			catch(System.Exception ex)
 			{

@@ -151,7 +151,7 @@ namespace WebBLL{
 				oDAL.CmdType = CmdType.Parameterized ;
 				return oDAL.GetDataSet("DevExactACSelDel_sp",
 					"'zh-tw'",
-					"'VWWHERE2'",
+					"'VWWHERENAME'",
 					CUtility.Quote(psDeviceName));				
 			}
 			catch(Exception ex)
