@@ -210,7 +210,7 @@ namespace WebBLL
 			// 狀態為 EDIT 或 非新增非刪除
 			if (lsAction != "NEW")
 			{
-				if (m_BayonetId == string.Empty)
+				if (string.IsNullOrEmpty(m_BayonetId))
 				{
 					throw new System.Exception(
 						ClassName + ".Save:BayonetId can not be empty.");
