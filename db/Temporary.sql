@@ -11,7 +11,7 @@ CREATE TABLE Temporary (
 DROP PROCEDURE IF EXISTS TemporarySelDel_sp;
 DELIMITER //
 -- pArg: the TemporaryID ('EXISTS', 'ONE', 'DELETE'), the car number ('TemporaryInfoByCarNo')
--- or the page index ('PAGE', 1 first); pSize: the page size.
+-- or the page index ('PAGE', 0 first, as CTemporary.LoadPage says); pSize: the page size.
 CREATE PROCEDURE TemporarySelDel_sp(IN pLang varchar(10), IN pMode varchar(30), IN pArg varchar(100), IN pSize int)
 BEGIN
 	DECLARE vSkip int;
@@ -24,7 +24,7 @@ BEGIN
 	ELSEIF pMode = 'TemporaryInfoByCarNo' THEN
 		SELECT * FROM Temporary WHERE CarNo = pArg ORDER BY TemporaryID;
 	ELSEIF pMode = 'PAGE' THEN
-		SET vSkip = (pArg - 1) * pSize;
+		SET vSkip = pArg * pSize;
 		SELECT * FROM Temporary ORDER BY TemporaryID LIMIT vSkip, pSize;
 	ELSEIF pMode = 'ALL' THEN
 		SELECT * FROM Temporary ORDER BY TemporaryID;

@@ -1,6 +1,6 @@
 using System;
 using System.Data;
-using SecWiboDal;
+using SecWeldezaDal;
 
 
 namespace WebBLL {
@@ -96,7 +96,7 @@ namespace WebBLL {
         /// <summary>
         /// 取出資料庫中某頁的資料內容
         /// </summary>
-        /// <param name="pnPageIndex">頁碼(一開始為1)</param>
+        /// <param name="pnPageIndex">頁碼(一開始為0)</param>
         /// <param name="pnPageSize">每頁資料筆數</param>
         /// <returns></returns>
         public static CTemporarys LoadPage(int pnPageIndex, int pnPageSize) {

@@ -308,7 +308,7 @@ namespace WebBLL.Tests
 			Assert.True(one.Save(null));
 			Assert.Equal("已離開", CTemporary.LoadBySql("SELECT * FROM Temporary WHERE TemporaryID = " + first)[0].TemporaryDesc);
 
-			CTemporarys page2 = CTemporary.LoadPage(2, 1);
+			CTemporarys page2 = CTemporary.LoadPage(1, 1);
 			Assert.Single(page2);
 			Assert.Equal("O'Neil's car", page2[0].TemporaryDesc);
 			Assert.Equal("O'Neil's car", CTemporary.GetTemporaryInfoByCarNo("粵E002").Tables[0].Rows[0]["TemporaryDesc"]);
