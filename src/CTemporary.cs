@@ -1,6 +1,6 @@
 using System;
 using System.Data;
-using SecWeldezaDal;
+using SecWiboDal;
 
 
 namespace WebBLL {
