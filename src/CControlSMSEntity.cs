@@ -121,11 +121,11 @@ namespace WebBLL {
             try {
                 if (lcSaveType == "DELETE") {
                     loDAL.CmdType = CmdType.Procedure;
-                    loDAL.ExecNonQuery("EventControlSelDel_sp", "'zh-tw'", "'" + lcSaveType + "'", m_SeqNO);
+                    loDAL.ExecNonQuery("ControlSMSSelDel_sp", "'zh-tw'", "'" + lcSaveType + "'", m_SeqNO);
                 }
                 else {
                     loDAL.CmdType = CmdType.Procedure;
-                    loDAL.ExecNonQuery("EventControlNewEdt_sp", "'zh-tw'", lcSaveType, m_SeqNO, "N" + CUtility.ToSQL(m_SMStxt, "STRING"), CUtility.ToSQL(m_MobilPhone, "STRING"),
+                    loDAL.ExecNonQuery("ControlSMSNewEdt_sp", "'zh-tw'", lcSaveType, m_SeqNO, "N" + CUtility.ToSQL(m_SMStxt, "STRING"), CUtility.ToSQL(m_MobilPhone, "STRING"),
                 CUtility.BoolToInt(m_ControlLock), "N" + CUtility.ToSQL(m_CreateUser, "STRING"), CUtility.ToSQL(m_CreateDate, "DATE"), m_NewCode);
                 }
                 if (poDAL == null) {
