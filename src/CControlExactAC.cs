@@ -158,7 +158,7 @@ namespace WebBLL
             }
             catch (Exception ex)
             {
-                throw new Exception(CControlExactAC.ClassName + ".LoadControlList:" + ex.Message);
+                throw new Exception(CControlExactAC.ClassName + ".LoadInfraredRayvw:" + ex.Message);
             }
             finally
             {

@@ -462,7 +462,7 @@ namespace WebBLL
 			}
 			catch(System.Exception loE)
 			{
-				throw new System.Exception(ClassName + ".LoadControlHygrothermographList:" + loE.Message);
+				throw new System.Exception(ClassName + ".LoadControlList:" + loE.Message);
 			}
 			finally
 			{
