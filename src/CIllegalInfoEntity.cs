@@ -244,7 +244,7 @@ namespace WebBLL
 		    {
 		        // EDIT and DELETE find the row by IllegalId, so an empty key is refused before any
 		        // connection is opened. NEW is exempt.
-		        if(this.m_IllegalId==string.Empty)
+		        if(string.IsNullOrEmpty(this.m_IllegalId))
 		        {
 				    throw new Exception( ClassName +".Save:IllegalId can not be empty.");
 		        }

@@ -70,6 +70,38 @@ namespace WebBLL.Tests
 			Assert.False(CIllegalInfo.Exists("V001"));
 			Assert.Equal(1, CIllegalInfo.GetCount());
 		}
+
+		[Fact]
+		public void SaveRefusesAnEditWithoutItsKeyRenamesByNewCodeAndDeletesWhenMarked()
+		{
+			Db.Clear("IllegalInfo");
+			CIllegalInfo unsaved = Violation(null, "AB-1234", DateTime.Now);
+			unsaved.IsNewAdded = false;
+			Exception error = Assert.Throws<Exception>(() => unsaved.Save(null));
+			Assert.Contains("IllegalId can not be empty", error.Message);
+			Assert.Throws<Exception>(() => Violation(null, "AB-1234", DateTime.Now).Save(null));
+
+			Violation("V001", "AB-1234", DateTime.Now).Save(null);
+			CIllegalInfo saved = new CIllegalInfo();
+			saved.Load("V001");
+			saved.NewCode = "V100";
+			saved.Save(null);
+			Assert.False(CIllegalInfo.Exists("V001"));
+			Assert.True(saved.Load("V100"));
+			Assert.Equal("AB-1234", saved.CarNo);
+
+			saved.IsDeleted = true;
+			Assert.True(saved.Save(null));
+			Assert.Equal(0, CIllegalInfo.GetCount());
+		}
+
+		[Fact]
+		public void AFailedNamedQueryIsLoggedAndGivesNoDataSet()
+		{
+			Db.Clear("PubExceptionLog");
+			Assert.Null(CIllegalInfo.GetIllegalInfoByFilter("NoSuchColumn = 1"));
+			Assert.Equal(1, Db.Count("SELECT COUNT(*) FROM PubExceptionLog WHERE Class = 'WebBLL.CIllegalInfo.GetIllegalInfoByFilter(string)' AND Exception LIKE '%NoSuchColumn%'"));
+		}
 	}
 
 	public class IllegalInfoAllTests
@@ -125,6 +157,22 @@ namespace WebBLL.Tests
 			Assert.False(CIllegalInfoAll.Exists("A1"));
 			Assert.Equal(1, CIllegalInfoAll.GetCount());
 		}
+
+		[Fact]
+		public void SaveRefusesAnEditWithoutItsKeyAndDeletesWhenMarked()
+		{
+			Db.Clear("IllegalInfoAll");
+			CIllegalInfoAll unsaved = Violation("", "臺北市");
+			unsaved.IsNewAdded = false;
+			Assert.Contains("IllegalId can not be empty", Assert.Throws<Exception>(() => unsaved.Save(null)).Message);
+
+			Violation("A1", "臺北市").Save(null);
+			CIllegalInfoAll saved = new CIllegalInfoAll();
+			saved.Load("A1");
+			saved.IsDeleted = true;
+			Assert.True(saved.Save(null));
+			Assert.Equal(0, CIllegalInfoAll.GetCount());
+		}
 	}
 
 	public class PoliceIllegalInfoTests
@@ -176,6 +224,21 @@ namespace WebBLL.Tests
 			Assert.False(CPoliceIllegalInfo.Exists(first));
 			Assert.Equal(1, CPoliceIllegalInfo.GetCount());
 		}
+
+		[Fact]
+		public void SaveRefusesAnEditWithoutItsKeyAndDeletesWhenMarked()
+		{
+			Db.Clear("PoliceIllegalInfo");
+			CPoliceIllegalInfo unsaved = Violation("P-1", "雙層停車");
+			unsaved.IsNewAdded = false;
+			Assert.Contains("PoliceCarIllegalId can not be empty", Assert.Throws<Exception>(() => unsaved.Save(null)).Message);
+
+			Violation("P-1", "雙層停車").Save(null);
+			CPoliceIllegalInfo saved = CPoliceIllegalInfo.LoadAll()[0];
+			saved.IsDeleted = true;
+			Assert.True(saved.Save(null));
+			Assert.Equal(0, CPoliceIllegalInfo.GetCount());
+		}
 	}
 
 	public class Vio_jdczpTests
@@ -220,6 +283,24 @@ namespace WebBLL.Tests
 			Assert.True(CVio_jdczp.Delete(null, "X1"));
 			Assert.False(CVio_jdczp.Exists("X1"));
 			Assert.Equal(1, CVio_jdczp.GetCount());
+		}
+
+		[Fact]
+		public void SaveRefusesANewPhotoWithoutItsKeyAndDeletesWhenMarked()
+		{
+			Db.Clear("Vio_jdczp");
+			Assert.Contains("XH can not be empty", Assert.Throws<Exception>(() => Photo("", "粵A1").Save(null)).Message);
+			CVio_jdczp dropped = Photo("X9", "粵A1");
+			dropped.IsDeleted = true;
+			Assert.True(dropped.Save(null));
+			Assert.Equal(0, CVio_jdczp.GetCount());
+
+			Photo("X1", "粵A1").Save(null);
+			CVio_jdczp saved = new CVio_jdczp();
+			saved.Load("X1");
+			saved.IsDeleted = true;
+			Assert.True(saved.Save(null));
+			Assert.False(CVio_jdczp.Exists("X1"));
 		}
 	}
 
@@ -282,6 +363,20 @@ namespace WebBLL.Tests
 			Assert.False(CVio_surveil.Exists("S1"));
 			Assert.Equal(1, CVio_surveil.GetCount());
 		}
+
+		[Fact]
+		public void SaveRefusesANewRecordWithoutItsKeyAndDeletesWhenMarked()
+		{
+			Db.Clear("Vio_surveil");
+			Assert.Contains("XH can not be empty", Assert.Throws<Exception>(() => Record("", "粵A1", DateTime.Now).Save(null)).Message);
+
+			Record("S1", "粵A1", DateTime.Now).Save(null);
+			CVio_surveil saved = new CVio_surveil();
+			saved.Load("S1");
+			saved.IsDeleted = true;
+			Assert.True(saved.Save(null));
+			Assert.Equal(0, CVio_surveil.GetCount());
+		}
 	}
 
 	public class WhiteCarTests
@@ -335,6 +430,21 @@ namespace WebBLL.Tests
 			Assert.False(CWhiteCar.Exists(first));
 			Assert.Equal(1, CWhiteCar.GetCount());
 		}
+
+		[Fact]
+		public void SaveRefusesAnEditWithoutItsKeyAndDeletesWhenMarked()
+		{
+			Db.Clear("WhiteCar");
+			CWhiteCar unsaved = Car("W-1", "陳大文");
+			unsaved.IsNewAdded = false;
+			Assert.Contains("WhiteCarID can not be empty", Assert.Throws<Exception>(() => unsaved.Save(null)).Message);
+
+			Car("W-1", "陳大文").Save(null);
+			CWhiteCar saved = CWhiteCar.LoadAll()[0];
+			saved.IsDeleted = true;
+			Assert.True(saved.Save(null));
+			Assert.False(CWhiteCar.Exists("W-1"));
+		}
 	}
 
 	public class WhiteCarIllegaInfoTests
@@ -386,6 +496,21 @@ namespace WebBLL.Tests
 			Assert.True(CWhiteCarIllegaInfo.Delete(null, first));
 			Assert.False(CWhiteCarIllegaInfo.Exists(first));
 			Assert.Equal(1, CWhiteCarIllegaInfo.GetCount());
+		}
+
+		[Fact]
+		public void SaveRefusesAnEditWithoutItsKeyAndDeletesWhenMarked()
+		{
+			Db.Clear("WhiteCarIllegaInfo");
+			CWhiteCarIllegaInfo unsaved = Violation("W-1", "88");
+			unsaved.IsNewAdded = false;
+			Assert.Contains("SeqNo can not be empty", Assert.Throws<Exception>(() => unsaved.Save(null)).Message);
+
+			Violation("W-1", "88").Save(null);
+			CWhiteCarIllegaInfo saved = CWhiteCarIllegaInfo.LoadAll()[0];
+			saved.IsDeleted = true;
+			Assert.True(saved.Save(null));
+			Assert.Equal(0, CWhiteCarIllegaInfo.GetCount());
 		}
 	}
 }
