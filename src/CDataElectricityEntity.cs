@@ -722,6 +722,12 @@ namespace WebBLL
 			// Convert.ToDateTime(null) returns DateTime.MinValue, so a null creation time is read
 			// back as 0001-01-01 rather than raising an error.
 			m_CreatDatetime = Convert.ToDateTime(pdr["CreatDatetime"] ==System.DBNull.Value ?null : pdr["CreatDatetime"]);
+			m_VAdd1 = Convert.ToDecimal(pdr["VAdd1"] ==System.DBNull.Value ? 0 : pdr["VAdd1"]);
+			m_VAdd2 = Convert.ToDecimal(pdr["VAdd2"] ==System.DBNull.Value ? 0 : pdr["VAdd2"]);
+			m_VAdd3 = Convert.ToDecimal(pdr["VAdd3"] ==System.DBNull.Value ? 0 : pdr["VAdd3"]);
+			m_VAdd4 = Convert.ToDecimal(pdr["VAdd4"] ==System.DBNull.Value ? 0 : pdr["VAdd4"]);
+			m_VAdd5 = Convert.ToDecimal(pdr["VAdd5"] ==System.DBNull.Value ? 0 : pdr["VAdd5"]);
+			m_VAdd6 = Convert.ToDecimal(pdr["VAdd6"] ==System.DBNull.Value ? 0 : pdr["VAdd6"]);
 			
 
 			// NewCode mirrors the loaded ID. Save passes it as the final procedure argument, so an
