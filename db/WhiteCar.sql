@@ -12,7 +12,7 @@ CREATE TABLE WhiteCar (
 DROP PROCEDURE IF EXISTS WhiteCarSelDel_sp;
 DELIMITER //
 -- pArg: the WhiteCarID ('EXISTS', 'ONE', 'DELETE'), the car number ('EXISTSBYCARNO', 'GetWhiteCarByCarNo')
--- or the page index ('PAGE', 1 first); pSize: the page size.
+-- or the page index ('PAGE', 0 first, as LoadPage says); pSize: the page size.
 CREATE PROCEDURE WhiteCarSelDel_sp(IN pLang varchar(10), IN pMode varchar(30), IN pArg varchar(50), IN pSize int)
 BEGIN
 	DECLARE vSkip int;
@@ -27,7 +27,7 @@ BEGIN
 	ELSEIF pMode = 'ONE' THEN
 		SELECT * FROM WhiteCar WHERE WhiteCarID = pArg;
 	ELSEIF pMode = 'PAGE' THEN
-		SET vSkip = (pArg - 1) * pSize;
+		SET vSkip = pArg * pSize;
 		SELECT * FROM WhiteCar ORDER BY WhiteCarID LIMIT vSkip, pSize;
 	ELSEIF pMode = 'ALL' THEN
 		SELECT * FROM WhiteCar ORDER BY WhiteCarID;

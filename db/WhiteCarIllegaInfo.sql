@@ -19,7 +19,7 @@ CREATE TABLE WhiteCarIllegaInfo (
 
 DROP PROCEDURE IF EXISTS WhiteCarIllegaInfoSelDel_sp;
 DELIMITER //
--- pArg: the SeqNo ('EXISTS', 'ONE', 'DELETE') or the page index ('PAGE', 1 first); pSize: the page size.
+-- pArg: the SeqNo ('EXISTS', 'ONE', 'DELETE') or the page index ('PAGE', 0 first, as LoadPage says); pSize: the page size.
 CREATE PROCEDURE WhiteCarIllegaInfoSelDel_sp(IN pLang varchar(10), IN pMode varchar(30), IN pArg varchar(50), IN pSize int)
 BEGIN
 	DECLARE vSkip int;
@@ -30,7 +30,7 @@ BEGIN
 	ELSEIF pMode = 'ONE' THEN
 		SELECT * FROM WhiteCarIllegaInfo WHERE SeqNo = pArg;
 	ELSEIF pMode = 'PAGE' THEN
-		SET vSkip = (pArg - 1) * pSize;
+		SET vSkip = pArg * pSize;
 		SELECT * FROM WhiteCarIllegaInfo ORDER BY SeqNo LIMIT vSkip, pSize;
 	ELSEIF pMode = 'ALL' THEN
 		SELECT * FROM WhiteCarIllegaInfo ORDER BY SeqNo;

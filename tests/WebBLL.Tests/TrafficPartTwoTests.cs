@@ -419,7 +419,7 @@ namespace WebBLL.Tests
 			Assert.False(edited.IsShow);
 			Assert.Equal("O'Brien", edited.Driver);
 
-			CWhiteCars page = CWhiteCar.LoadPage(2, 1);
+			CWhiteCars page = CWhiteCar.LoadPage(1, 1);
 			Assert.Single(page);
 			Assert.Equal("W-2", page[0].CarNo);
 			DataTable byCar = CWhiteCar.GetWhiteCarByCarNo("W-2").Tables[0];
@@ -489,7 +489,7 @@ namespace WebBLL.Tests
 			Assert.False(edited.IsShow);
 			Assert.Equal(new DateTime(2026, 7, 2, 0, 0, 0), edited.EditTime);
 
-			CWhiteCarIllegaInfos page = CWhiteCarIllegaInfo.LoadPage(2, 1);
+			CWhiteCarIllegaInfos page = CWhiteCarIllegaInfo.LoadPage(1, 1);
 			Assert.Single(page);
 			Assert.Equal("W-2", page[0].CarNo);
 
