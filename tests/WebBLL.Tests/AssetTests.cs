@@ -458,6 +458,8 @@ namespace WebBLL.Tests
 			DataSet byId = CDictServer.GetServerInfoByAssertID("S1");
 			Assert.Equal("admin", byId.Tables[0].Rows[0]["UserName"]);
 			Assert.Equal("pw", byId.Tables[0].Rows[0]["UserPassWord"]);
+			Assert.True(CDictServer.ColseServerByLevel(5));
+			Assert.True(CDictServer.ColseServerByGroup(7));
 			one.IPAddr = "10.3.0.9";
 			Assert.True(one.Save(null));
 			one.Load("S2");
