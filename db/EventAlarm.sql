@@ -1,13 +1,6 @@
 -- Event alarms: CEventAlarm, CEventAlarmEntity.
 -- The asset queries ('ALARMASSERT', 'ALARMVWBYID', 'ALARMVWBYTYPEID', 'ALARMHOW') join the assets'
--- table DataAssert, which belongs to the assets' own db file; the few columns used here are created
--- only while that file is not there.
-CREATE TABLE IF NOT EXISTS DataAssert (
-	AssertID varchar(50) NOT NULL PRIMARY KEY,
-	AssertUpperAssetID varchar(50),
-	AssertTypeID int,
-	AssertName varchar(100)
-);
+-- table DataAssert (db/DataAssert.sql).
 
 DROP TABLE IF EXISTS EventAlarm;
 CREATE TABLE EventAlarm (
