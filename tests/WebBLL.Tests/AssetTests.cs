@@ -41,13 +41,6 @@ namespace WebBLL.Tests
 			return group;
 		}
 
-		public static void Exec(string sql)
-		{
-			CDAL dal = new CDAL();
-			try { dal.ExecNonQuery(sql); }
-			finally { dal.CloseConn(); }
-		}
-
 		public static string[] Column(DataSet ds, string column)
 		{
 			DataRowCollection rows = ds.Tables[0].Rows;
@@ -146,7 +139,7 @@ namespace WebBLL.Tests
 			dvr.DvrIP = "10.0.0.5";
 			dvr.DvrPort = 8000;
 			dvr.Save(null);
-			Assets.Exec("INSERT INTO DevPortInfo (AssertID, PortNum, PortType, PortConnAssertID, CreateDate) VALUES ('DVR1', '2', 'VIDEO', 'CAM1', '2026-01-01')");
+			Db.Exec("INSERT INTO DevPortInfo (AssertID, PortNum, PortType, PortConnAssertID, CreateDate) VALUES ('DVR1', '2', 'VIDEO', 'CAM1', '2026-01-01')");
 
 			DataSet cams = CDataAssert.AssertCamListByRoomID("R1");
 			Assert.Equal(new[] { "CAM1" }, Assets.Column(cams, "AssertID"));
@@ -344,7 +337,7 @@ namespace WebBLL.Tests
 				row.DvrUserName = "admin"; row.DvrPassword = "p'w"; row.DvrPort = 8000;
 				Assert.True(row.Save(null));
 			}
-			Assets.Exec("INSERT INTO DevPortInfo (AssertID, PortNum, PortType, PortConnAssertID, CreateDate) VALUES ('D2', '1', 'VIDEO', 'C1', '2026-01-02')");
+			Db.Exec("INSERT INTO DevPortInfo (AssertID, PortNum, PortType, PortConnAssertID, CreateDate) VALUES ('D2', '1', 'VIDEO', 'C1', '2026-01-02')");
 			Assert.Equal(2, CDictDVR.GetCount());
 			Assert.True(CDictDVR.Exists("D1"));
 			CDictDVR one = new CDictDVR();
@@ -558,7 +551,7 @@ namespace WebBLL.Tests
 			Assets.Asset("A1", "主機", "R1", 1).Save(null);
 			Assets.Asset("A2", "備機", "R1", 1).Save(null);
 			foreach (string table in new[] { "DictDoor", "DictElectricity", "DictHygrothermograph", "DictWater" })
-				Assets.Exec("INSERT INTO " + table + " (AssertID) VALUES ('A1'), ('A2')");
+				Db.Exec("INSERT INTO " + table + " (AssertID) VALUES ('A1'), ('A2')");
 			CDataAssert loaded = new CDataAssert();
 			loaded.Load("A1");
 			loaded.IsDeleted = true;

@@ -20,16 +20,8 @@ namespace WebBLL.Tests
 		public static void Rooms(params string[] pairs)
 		{
 			Db.Clear("DataAssert");
-			CDAL dal = new CDAL();
-			try
-			{
-				for (int i = 0; i < pairs.Length; i += 2)
-					dal.ExecNonQuery("INSERT INTO DataAssert (AssertID, AssertUpperAssetID) VALUES ('" + pairs[i] + "', '" + pairs[i + 1] + "')");
-			}
-			finally
-			{
-				dal.CloseConn();
-			}
+			for (int i = 0; i < pairs.Length; i += 2)
+				Db.Exec("INSERT INTO DataAssert (AssertID, AssertUpperAssetID) VALUES ('" + pairs[i] + "', '" + pairs[i + 1] + "')");
 		}
 
 		public static object Cell(DataSet ds, int row, string column)

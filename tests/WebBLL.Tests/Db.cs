@@ -24,6 +24,19 @@ namespace WebBLL.Tests
 			}
 		}
 
+		public static void Exec(string sql)
+		{
+			CDAL dal = new CDAL();
+			try
+			{
+				dal.ExecNonQuery(sql);
+			}
+			finally
+			{
+				dal.CloseConn();
+			}
+		}
+
 		public static int Count(string sql)
 		{
 			CDAL dal = new CDAL();

@@ -7,13 +7,6 @@ namespace WebBLL.Tests
 {
 	public class DevicePartTwoTests
 	{
-		private static void Exec(string sql)
-		{
-			CDAL dal = new CDAL();
-			try { dal.ExecNonQuery(sql); }
-			finally { dal.CloseConn(); }
-		}
-
 		private static DataRow[] Rows(DataSet ds)
 		{
 			DataRow[] rows = new DataRow[ds.Tables[0].Rows.Count];
@@ -36,9 +29,9 @@ namespace WebBLL.Tests
 		public void DevicePorts()
 		{
 			Db.Clear("DevPortInfo", "DataAssert", "DictDVR");
-			Exec("INSERT INTO DataAssert (AssertID, AssertTypeID, AssertName, AssertUpperAssetID) VALUES " +
+			Db.Exec("INSERT INTO DataAssert (AssertID, AssertTypeID, AssertName, AssertUpperAssetID) VALUES " +
 				"('N1', 2, 'DVR-1', NULL), ('T1', 4, '東門攝影機', 'G1'), ('T2', 4, '西門攝影機', 'G1'), ('T3', 4, '北門攝影機', 'G2')");
-			Exec("INSERT INTO DictDVR (AssertID, DvrName, DvrIP, DvrUserName, DvrPassword, DvrPort) VALUES ('N1', '錄影主機', '10.0.0.5', 'admin', 'pw', 8000)");
+			Db.Exec("INSERT INTO DictDVR (AssertID, DvrName, DvrIP, DvrUserName, DvrPassword, DvrPort) VALUES ('N1', '錄影主機', '10.0.0.5', 'admin', 'pw', 8000)");
 			Assert.True(Port("N1", "1", "T1").Save(null));
 			Assert.True(Port("N1", "2", "T2").Save(null));
 

@@ -81,15 +81,7 @@ namespace WebBLL.Tests
 
 		private static void Asset(string id, string name, int type, string room)
 		{
-			CDAL dal = new CDAL();
-			try
-			{
-				dal.ExecNonQuery("INSERT INTO DataAssert (AssertID, AssertName, AssertTypeID, AssertUpperAssetID) VALUES ('" + id + "', '" + name + "', " + type + ", '" + room + "')");
-			}
-			finally
-			{
-				dal.CloseConn();
-			}
+			Db.Exec("INSERT INTO DataAssert (AssertID, AssertName, AssertTypeID, AssertUpperAssetID) VALUES ('" + id + "', '" + name + "', " + type + ", '" + room + "')");
 		}
 
 		[Fact]

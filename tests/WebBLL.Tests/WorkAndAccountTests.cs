@@ -265,7 +265,7 @@ namespace WebBLL.Tests
 
 			Db.Clear("ReqMain");
 			Assert.Equal(10000, CBLLApp.GetPID());
-			Db.Count("INSERT INTO ReqMain (pid) VALUES (12345)");
+			Db.Exec("INSERT INTO ReqMain (pid) VALUES (12345)");
 			Assert.Equal(12346, CBLLApp.GetPID());
 			Db.Clear("ReqMain");
 		}
