@@ -388,6 +388,8 @@ namespace WebBLL
 					poDAL.ExecNonQuery("DictTVWallServerSelDel_sp", "'zh-tw'", "'DELETE_DETAIL'", CUtility.Quote(m_AssertID));
 					poDAL.ExecNonQuery("DictInfraredStudySelDel_sp", "'zh-tw'", "'DELETE_DETAIL'", CUtility.Quote(m_AssertID));
 					poDAL.ExecNonQuery("DictServerSelDel_sp", "'zh-tw'", "'DELETE_DETAIL'", CUtility.Quote(m_AssertID));
+					poDAL.ExecNonQuery("DictDVRSelDel_sp", "'zh-tw'", "'DELETE_DETAIL'", CUtility.Quote(m_AssertID));
+					poDAL.ExecNonQuery("DictEmailSelDel_sp", "'zh-tw'", "'DELETE_DETAIL'", CUtility.Quote(m_AssertID));
 				}
 				else	//for "NEW" and "EDIT"
 				{

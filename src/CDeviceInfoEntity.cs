@@ -321,6 +321,18 @@ namespace WebBLL
 						"'DELETE_DETAIL'" , 
 						CUtility.ToSQL(m_DeviceID,"STRING"));					
 
+					// IrDA study
+					loDAL.ExecNonQuery("DevIrDAStudySelDel_sp" , 
+						"'zh-tw'" ,
+						"'DELETE_DETAIL'" , 
+						CUtility.ToSQL(m_DeviceID,"STRING"));					
+
+					// DVR
+					loDAL.ExecNonQuery("DevDVRSelDel_sp" , 
+						"'zh-tw'" ,
+						"'DELETE_DETAIL'" , 
+						CUtility.ToSQL(m_DeviceID,"STRING"));					
+
 
 				}
 				else

@@ -306,7 +306,7 @@ namespace WebBLL.Tests
 		[Fact]
 		public void DeviceSaveIsOneTransaction()
 		{
-			Db.Clear("DeviceInfo", "DevUPS", "DevWater");
+			Db.Clear("DeviceInfo", "DevUPS", "DevWater", "DevDVR", "DevIrDAStudy");
 			// a failing detail rolls back the device and the details saved before it
 			CDeviceInfo device = Device("D1", 3);
 			device.DevUPSs = new CDevUPSs();
@@ -337,12 +337,17 @@ namespace WebBLL.Tests
 			Assert.True(CDevUPS.Exists("D1"));
 
 			// a device marked deleted goes with its details
+			Db.Exec("INSERT INTO DevDVR (DeviceID) VALUES ('D1')");
+			Db.Exec("INSERT INTO DevIrDAStudy (DeviceID) VALUES ('D1')");
 			CDeviceInfo loaded = new CDeviceInfo();
 			loaded.Load("D1");
 			loaded.IsDeleted = true;
 			Assert.True(loaded.Save(null));
 			Assert.False(CDeviceInfo.Exists("D1"));
 			Assert.False(CDevUPS.Exists("D1"));
+			loaded.LoadDevDVR("D1"); loaded.LoadDevIrDAStudy("D1");
+			Assert.Empty(loaded.DevDVRs);
+			Assert.Empty(loaded.DevIrDAStudys);
 		}
 
 		private static CDeviceItemPageShow Item(string device, string code, bool status)
