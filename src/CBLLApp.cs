@@ -23,6 +23,7 @@ namespace WebBLL
 				loDAL.CmdType = CmdType.StoreProcedure;
 				result = loDAL.ExecString( "dbo.GetSeqno_sp", "'REQ_NO'" );
 				System.Console.WriteLine( result );
+				loDAL.CloseConn();
 			}
 			catch(Exception)
 			{

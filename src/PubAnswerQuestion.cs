@@ -205,9 +205,9 @@ namespace WebBLL
         public static DataSet GetWhereRecorder(string whereStr)
         {
             DataSet dts = new DataSet();
+            CDAL oCDAL = new CDAL();
             try
             {
-                CDAL oCDAL = new CDAL();
                 oCDAL.CmdType = CmdType.StoredProcedure;
                 dts = oCDAL.GetDataSet("usp_PubAnswerQuestionSelDel", "'zh-tw'", "'WHERE'", CUtility.Quote(whereStr));
             }
@@ -217,6 +217,7 @@ namespace WebBLL
             }
             finally
             {
+                oCDAL.CloseConn();
             }
             return (dts);
         }
@@ -228,9 +229,9 @@ namespace WebBLL
         public static DataSet GetFormatWhereRecorder(string whereStr, int rowWordCount)
         {
             DataSet dts = new DataSet();
+            CDAL oCDAL = new CDAL();
             try
             {
-                CDAL oCDAL = new CDAL();
                 oCDAL.CmdType = CmdType.StoredProcedure;
                 dts = oCDAL.GetDataSet("usp_PubAnswerQuestionSelDel", "'zh-tw'", "'FORMATWHERE'", CUtility.Quote(whereStr), "''", 0, rowWordCount);
             }
@@ -240,6 +241,7 @@ namespace WebBLL
             }
             finally
             {
+                oCDAL.CloseConn();
             }
             return (dts);
         }

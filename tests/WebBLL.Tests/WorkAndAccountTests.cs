@@ -203,7 +203,9 @@ namespace WebBLL.Tests
 			first.Save(null);
 			Assert.Equal("請洽管理處。", PubAnswerQuestion.LoadPage(1, 1)[0].Answer);
 
-			Assert.Equal(2, PubAnswerQuestion.GetWhereRecorder("IsShow = 1").Tables[0].Rows.Count);
+			// each call gives its connection back: more calls than the pool holds still read
+			for (int i = 0; i <= PagerAndSequenceTests.PoolSize; i++)
+				Assert.Equal(2, PubAnswerQuestion.GetWhereRecorder("IsShow = 1").Tables[0].Rows.Count);
 			Assert.Equal("如何申...", PubAnswerQuestion.GetFormatWhereRecorder("IsAdminQuestion = 0 AND IsShow = 1", 3).Tables[0].Rows[0]["Question"]);
 			DataRow users = Assert.Single(first.GetFrontRecorder(5, 2, 0).Tables[0].Rows.Cast());
 			Assert.Equal("如何", users["ShortQuestion"]);
@@ -245,6 +247,9 @@ namespace WebBLL.Tests
 
 	public class PagerAndSequenceTests
 	{
+		/// <summary>Maximum Pool Size in App.config.</summary>
+		public const int PoolSize = 3;
+
 		[Fact]
 		public void PagesAndCountsAnyTable()
 		{
@@ -260,8 +265,10 @@ namespace WebBLL.Tests
 		[Fact]
 		public void NumbersRequestsInSequence()
 		{
+			// each call gives its connection back: more calls than the pool holds still number
 			int first = int.Parse(CBLLApp.CreateDevNO());
-			Assert.Equal(first + 1, int.Parse(CBLLApp.CreateDevNO()));
+			for (int i = 1; i <= PoolSize; i++)
+				Assert.Equal((first + i).ToString(), CBLLApp.CreateDevNO());
 
 			Db.Clear("ReqMain");
 			Assert.Equal(10000, CBLLApp.GetPID());
