@@ -18,7 +18,7 @@ BEGIN
 	ELSEIF pMode = 'BYNAME' THEN
 		SELECT UserId, UserName, UserPass FROM UserInfo WHERE UserName = pArg;
 	ELSEIF pMode = 'LOGIN' THEN
-		SELECT UserId, UserName, UserPass FROM UserInfo WHERE UserName = pArg AND UserPass = pPass;
+		SELECT UserId, UserName, UserPass FROM UserInfo WHERE UserName = pArg AND BINARY UserPass = BINARY pPass;
 	ELSEIF pMode = 'EXISTS' THEN
 		SELECT COUNT(*) FROM UserInfo WHERE UserName = pArg;
 	ELSEIF pMode = 'DELETE' THEN

@@ -233,6 +233,9 @@ namespace WebBLL.Tests
 			Assert.Equal("王小明", UserMessage.selectUserById(id).UserName);
 			Assert.Equal(id, UserMessage.getLogin("王小明", "pa'ss").UserId);
 			Assert.Null(UserMessage.getLogin("王小明", "wrong"));
+			Assert.Equal("admin", UserMessage.getLogin("admin", "s3cret").UserName);
+			Assert.Null(UserMessage.getLogin("admin", "S3CRET"));
+			Assert.Null(UserMessage.getLogin("admin", "s3cret  "));
 
 			UserInfo user = UserMessage.selectUserByName("王小明");
 			user.UserPass = "new";
