@@ -550,14 +550,15 @@ namespace WebBLL.Tests
 			Db.Clear(Assets.Tables);
 			Assets.Asset("A1", "主機", "R1", 1).Save(null);
 			Assets.Asset("A2", "備機", "R1", 1).Save(null);
-			foreach (string table in new[] { "DictDoor", "DictElectricity", "DictHygrothermograph", "DictWater", "DictDVR", "DictEmail" })
+			string[] details = { "DictDoor", "DictElectricity", "DictHygrothermograph", "DictWater", "DictDVR", "DictEmail" };
+			foreach (string table in details)
 				Db.Exec("INSERT INTO " + table + " (AssertID) VALUES ('A1'), ('A2')");
 			CDataAssert loaded = new CDataAssert();
 			loaded.Load("A1");
 			loaded.IsDeleted = true;
 			Assert.True(loaded.Save(null));
 			Assert.False(CDataAssert.Exists("A1"));
-			foreach (string table in new[] { "DictDoor", "DictElectricity", "DictHygrothermograph", "DictWater", "DictDVR", "DictEmail" })
+			foreach (string table in details)
 				Assert.Equal("A2", string.Join(",", Assets.Column(CDataAssert.LoadBySQL1("SELECT AssertID FROM " + table), "AssertID")));
 
 			CDataAssert never = Assets.Asset("A3", "新", "R1", 1);
