@@ -1,3 +1,6 @@
+using System;
+using System.Configuration;
+using System.Data.Common;
 using SecWiboDal;
 using Xunit;
 
@@ -10,6 +13,10 @@ namespace WebBLL.Tests
 	/// </summary>
 	public static class Db
 	{
+		/// <summary>Maximum Pool Size of the connection string in App.config.</summary>
+		public static readonly int PoolSize = Convert.ToInt32(new DbConnectionStringBuilder
+			{ ConnectionString = ConfigurationManager.AppSettings["ConnectionString"] }["Maximum Pool Size"]);
+
 		public static void Clear(params string[] tables)
 		{
 			CDAL dal = new CDAL();

@@ -203,8 +203,9 @@ namespace WebBLL.Tests
 			first.Save(null);
 			Assert.Equal("請洽管理處。", PubAnswerQuestion.LoadPage(1, 1)[0].Answer);
 
-			// each call gives its connection back: more calls than the pool holds still read
-			for (int i = 0; i <= PagerAndSequenceTests.PoolSize; i++)
+			// each call gives its connection back: more calls than the pool holds still read (twice
+			// the pool, as the client takes back collected leaks at most once a second)
+			for (int i = 0; i <= 2 * Db.PoolSize; i++)
 				Assert.Equal(2, PubAnswerQuestion.GetWhereRecorder("IsShow = 1").Tables[0].Rows.Count);
 			Assert.Equal("如何申...", PubAnswerQuestion.GetFormatWhereRecorder("IsAdminQuestion = 0 AND IsShow = 1", 3).Tables[0].Rows[0]["Question"]);
 			DataRow users = Assert.Single(first.GetFrontRecorder(5, 2, 0).Tables[0].Rows.Cast());
@@ -250,9 +251,6 @@ namespace WebBLL.Tests
 
 	public class PagerAndSequenceTests
 	{
-		/// <summary>Maximum Pool Size in App.config.</summary>
-		public const int PoolSize = 3;
-
 		[Fact]
 		public void PagesAndCountsAnyTable()
 		{
@@ -268,9 +266,10 @@ namespace WebBLL.Tests
 		[Fact]
 		public void NumbersRequestsInSequence()
 		{
-			// each call gives its connection back: more calls than the pool holds still number
+			// each call gives its connection back: more calls than the pool holds still number (twice
+			// the pool, as the client takes back collected leaks at most once a second)
 			int first = int.Parse(CBLLApp.CreateDevNO());
-			for (int i = 1; i <= PoolSize; i++)
+			for (int i = 1; i <= 2 * Db.PoolSize; i++)
 				Assert.Equal((first + i).ToString(), CBLLApp.CreateDevNO());
 
 			Db.Clear("ReqMain");
