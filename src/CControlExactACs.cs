@@ -28,10 +28,9 @@ namespace WebBLL
             for (int i = 0; i < objs.Count; i++)
             {
                 CControlExactAC loObj = (CControlExactAC)objs.List[i];
-                loObj.AddedOrderNo = m_NextAddedOrderNo;
-                m_NextAddedOrderNo++;
-                this.Add(loObj);
+                List.Add(loObj);
             }
+            m_NextAddedOrderNo = objs.m_NextAddedOrderNo;
         }
 
         public CControlExactACs(CControlExactAC[] arrObj)
