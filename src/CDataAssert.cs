@@ -621,6 +621,7 @@ namespace WebBLL
 					oDAL.RollbackTrans();
 				}
 				CExceptionWrite.WriteException("WebBLL.CDataAssert.Delete", ex.Message);
+				bSucceed = false;
 			}
 			finally
 			{
