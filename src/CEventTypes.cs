@@ -25,14 +25,12 @@ namespace WebBLL
 
 		public CEventTypes(CEventTypes objs)
 		{
+			m_NextAddedOrderNo = objs.NextAddedOrder;
 			for (int i = 0; i < objs.Count; i++)
 			{
 				CEventType poNew = objs.List[i] as CEventType;
 
-				poNew.AddedOrderNo = m_NextAddedOrderNo; 
-				m_NextAddedOrderNo++;
-
-				this.Add(poNew);
+				List.Add(poNew);
 			}
 		}
 
