@@ -328,8 +328,9 @@ namespace WebBLL
 				}
 				return loCIllegalInfos;
 			}
-			catch(Exception )
+			catch(Exception e)
 			{
+				throw new Exception(ClassName+ ".LoadAll:" + e.Message);
 			}
 			finally
 			{
@@ -371,7 +372,7 @@ namespace WebBLL
 			}
 			catch(Exception )
 			{
-
+				bSuccess = false;
 			}
 			finally
 			{
