@@ -290,6 +290,7 @@ namespace WebBLL
 			catch(Exception ex)
 			{
 				CExceptionWrite.WriteException("WebBLL.CWorkVirtualPatrolList.Delete(string)",ex.Message.ToString());
+				throw new System.Exception(ClassName + ".Delete:Error occurred.-->" + ex.Message);
 			}
 			finally
 			{

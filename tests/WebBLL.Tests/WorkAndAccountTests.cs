@@ -313,10 +313,10 @@ namespace WebBLL.Tests
 		}
 
 		[Fact]
-		public void FailedQueriesThatSwallowTheirErrorLogThem()
+		public void FailedQueriesLogTheirErrors()
 		{
 			Db.Clear("PubExceptionLog");
-			Assert.Equal("", CWorkVirtualPatrolList.Delete(" and NoSuchColumn = 1"));
+			Assert.Throws<Exception>(() => CWorkVirtualPatrolList.Delete(" and NoSuchColumn = 1"));
 			Assert.Null(CWorkHandOver.LoadBySql2("SELECT * FROM NoSuchTable"));
 			Assert.Null(CTongJi.GetTongJiByFilter("NoSuchColumn = 1"));
 			Assert.Equal(3, Db.Count("SELECT COUNT(*) FROM PubExceptionLog"));
