@@ -29,10 +29,9 @@ namespace WebBLL
 			for ( int i = 0; i < objs.Count; i++ )
 			{
 				loCIllegalInfo = (CIllegalInfo) objs.List[i];
-				loCIllegalInfo.AddedOrderNo = this.m_NextAddedOrderNo;
-				this.m_NextAddedOrderNo++;
-				this.Add(loCIllegalInfo);
+				this.List.Add(loCIllegalInfo);
 			}
+			this.m_NextAddedOrderNo = objs.m_NextAddedOrderNo;
 		}
 
 		public CIllegalInfos(CIllegalInfo[] arrObj)

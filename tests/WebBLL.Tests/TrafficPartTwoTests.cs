@@ -51,6 +51,10 @@ namespace WebBLL.Tests
 
 			CIllegalInfos all = CIllegalInfo.LoadAll();
 			Assert.Equal(new[] { "V001", "V002" }, new[] { all[0].IllegalId, all[1].IllegalId });
+			// a copy holds the same items under the same order numbers, and leaves the source's alone
+			CIllegalInfos copy = new CIllegalInfos(all);
+			Assert.Same(all[1], all.FindByOrder(2));
+			Assert.Same(all[1], copy.FindByOrder(2));
 			CIllegalInfos page2 = CIllegalInfo.LoadPage(2, 1);
 			Assert.Single(page2);
 			Assert.Equal("V002", page2[0].IllegalId);
