@@ -35,10 +35,9 @@ namespace WebBLL
 			for (loI = 0; loI < objs.Count; loI++)
 			{
 				loObj = (CBayonetInfo)objs.List[loI];
-				loObj.AddedOrderNo = this.m_NextAddedOrderNo;
-				m_NextAddedOrderNo++;
-				this.Add(loObj);
+				List.Add(loObj);
 			} 
+			this.m_NextAddedOrderNo = objs.m_NextAddedOrderNo;
 		}
 		public CBayonetInfos(CBayonetInfo[] arrObj)
 		{

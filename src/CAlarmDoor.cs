@@ -303,10 +303,9 @@ namespace WebBLL {
 		public CAlarmDoors(CAlarmDoors objs) {
 			for (int i = 0; i < objs.Count; i++) {
 				CAlarmDoor oCAlarmDoor = (CAlarmDoor) objs.List[i];
-				oCAlarmDoor.AddedOrderNo = m_NextAddedOrderNo;
-				m_NextAddedOrderNo++;
-				this.Add(oCAlarmDoor);
+				List.Add(oCAlarmDoor);
 			}
+			m_NextAddedOrderNo = objs.m_NextAddedOrderNo;
 		}
 		public CAlarmDoors(CAlarmDoor[] arrObj) {
 			for (int i = 0; i < arrObj.Length; i++) {

@@ -307,10 +307,9 @@ namespace WebBLL
 			{
 				CAlarmInfraredRay obj = (CAlarmInfraredRay)(objs.List[i]);
 				// maintain an original order while copy.
-				obj.AddedOrderNo = m_NextAddedOrderNo;
-				m_NextAddedOrderNo++;
-				this.Add(obj);
+				List.Add(obj);
 			}
+			m_NextAddedOrderNo = objs.m_NextAddedOrderNo;
 		}
 		// overloaded constructior helps to make a CAlarmInfraredRayEntity array to CAlarmInfraredRayEntities object.
 		public CAlarmInfraredRays(CAlarmInfraredRay[] arrObj)

@@ -32,10 +32,9 @@ namespace WebBLL
 			for (int i = 0; i < objs.Count; i++)
 			{
                 CAlarmUPS item = (CAlarmUPS)objs.List[i];
-                item.AddedOrderNo = m_NextAddedOrderNo;
-                m_NextAddedOrderNo++;
-				this.Add((CAlarmUPS)item);
+				List.Add((CAlarmUPS)item);
 			}
+			m_NextAddedOrderNo = objs.m_NextAddedOrderNo;
 		}
 		
 		public CAlarmUPSs(CAlarmUPS[] arrObj)

@@ -452,10 +452,9 @@ namespace WebBLL
             for (int i=0; i<objs.Count; i++)
             {
                 CControlComputer obj = (CControlComputer) objs.List[i];
-                obj.AddedOrderNo = m_NextAddedOrderNo;
-                m_NextAddedOrderNo++;
-                Add(obj);
+                List.Add(obj);
             }
+            m_NextAddedOrderNo = objs.m_NextAddedOrderNo;
         }
 		/// <summary>
 		/// 以另一個CControlComputer陣列<see cref="CControlComputer"/>來初始化陣列。

@@ -607,11 +607,10 @@ namespace WebBLL
 			{
 				CControlHygrothermograph item = (CControlHygrothermograph)objs.List[i];
 				
-				item.AddedOrderNo = m_NextAddedOrderNo;
-				m_NextAddedOrderNo++;
 
-				this.Add(item);
+				List.Add(item);
 			}
+			m_NextAddedOrderNo = objs.m_NextAddedOrderNo;
 		}
 		
 //		///<summary>

@@ -28,16 +28,11 @@ namespace WebBLL
 		{
 			for (int iLoop = 0; iLoop < objs.Count; iLoop++) 
 			{
-				// The items are shared with the source collection, not copied, so overwriting
-				// AddedOrderNo here also changes them in that source.
+				// The items are shared with the source collection, not copied.
 				CControlSMS oItem = (CControlSMS)objs.List[iLoop];
-				// Each item is numbered here and then renumbered by Add, so it ends up with the
-				// later number. For an empty collection copying two items, they get 2 and 4, and
-				// NextAddedOrder is then 5.
-				oItem.AddedOrderNo = m_NextAddedOrderNo;
-				m_NextAddedOrderNo++;
-				Add(oItem);
+				List.Add(oItem);
 			}
+			m_NextAddedOrderNo = objs.m_NextAddedOrderNo;
 		}
 		public CControlSMSs( CControlSMS[] arrObj)
 		{

@@ -27,10 +27,9 @@ namespace WebBLL
 			for(int i=0; i<objs.Count; i++)
 			{
 				CControlVoice o = (CControlVoice)objs.List[i];
-				o.AddedOrderNo = m_NextAddedOrderNo;
-				m_NextAddedOrderNo++;
-				this.Add(o);
+				List.Add(o);
 			}
+			m_NextAddedOrderNo = objs.m_NextAddedOrderNo;
 		}
 
 		public CControlVoices(CControlVoice[] arrObj)

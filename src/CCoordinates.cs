@@ -32,10 +32,9 @@ namespace WebBLL
 			for (int i = 0; i < objs.Count; i++)
 			{
                 CCoordinate item = (CCoordinate)objs.List[i];
-                item.AddedOrderNo = m_NextAddedOrderNo;
-                m_NextAddedOrderNo++;
-				this.Add((CCoordinate)item);
+				List.Add((CCoordinate)item);
 			}
+			m_NextAddedOrderNo = objs.m_NextAddedOrderNo;
 		}
 		
 		public CCoordinates(CCoordinate[] arrObj)

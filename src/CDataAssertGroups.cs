@@ -22,10 +22,9 @@ namespace WebBLL
 			for (int nIndex = 0; nIndex < objs.Count; nIndex++)
 			{
 				CDataAssertGroup oData = (CDataAssertGroup)objs.List[nIndex];
-				oData.AddedOrderNo = m_NextAddedOrderNo;
-				m_NextAddedOrderNo = m_NextAddedOrderNo + 1;
-				this.Add(oData);
+				List.Add(oData);
 			}
+			m_NextAddedOrderNo = objs.m_NextAddedOrderNo;
 		}
 		
 		public CDataAssertGroups(CDataAssertGroup[] arrObj) : base()

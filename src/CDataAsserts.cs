@@ -35,10 +35,9 @@ namespace WebBLL
 			{
 				CDataAssert obj = (CDataAssert)(objs.List[i]);
 				// maintain an original order while copy.
-				obj.AddedOrderNo = m_NextAddedOrderNo;
-				m_NextAddedOrderNo++;
-				this.Add(obj);
+				List.Add(obj);
 			}
+			m_NextAddedOrderNo = objs.m_NextAddedOrderNo;
 		}
 		// overloaded constructior helps to make a CDataAssert array to CDataAsserts object.
 		public CDataAsserts(CDataAssert[] arrObj)

@@ -19,10 +19,9 @@ namespace WebBLL
 			for(int i = 0; i < objs.Count; i++)
 			{
 				CDataElectricity loObj = ((CDataElectricity)(objs.List[i]));
-				loObj.AddedOrderNo = m_NextAddedOrderNo;
-				m_NextAddedOrderNo++;
-				Add(loObj);
+				List.Add(loObj);
 			}
+			m_NextAddedOrderNo = objs.m_NextAddedOrderNo;
 		}
 
 		public CDataElectricitys(CDataElectricity[] arrObj)

@@ -25,10 +25,9 @@ namespace WebBLL {
 		public CDataExactACs(CDataExactACs objs) {
 		   for(int i=0; i< objs.Count;i++)	{
 			   CDataExactAC obj = (CDataExactAC)objs.List[i];
-			   obj.AddedOrderNo = m_NextAddedOrderNo;
-			   m_NextAddedOrderNo++;
-			   Add(obj);
+			   List.Add(obj);
 		   }
+		   m_NextAddedOrderNo = objs.m_NextAddedOrderNo;
 		}
 
 		/// <summary>

@@ -29,10 +29,9 @@ namespace WebBLL
 			for (int i = 0; i < objs.Count; i++)
 			{
 				CDataHygrothermograph obj = (CDataHygrothermograph)objs.List[i];
-				obj.AddedOrderNo = m_NextAddedOrderNo;
-				m_NextAddedOrderNo++;
-				this.Add(obj);
+				List.Add(obj);
 			}
+			m_NextAddedOrderNo = objs.m_NextAddedOrderNo;
 		}
 		//从数组对象拷贝构造
 		public CDataHygrothermographs(CDataHygrothermograph[] arrObj)

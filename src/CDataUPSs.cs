@@ -28,10 +28,9 @@ namespace WebBLL
 		public CDataUPSs(CDataUPSs objs) {
 			for(int i=0 ; i<objs.Count ; ++i) {
 				CDataUPS obj=(CDataUPS)objs.List[i];
-				obj.AddedOrderNo=m_NextAddedOrderNo;
-				m_NextAddedOrderNo++;
-				Add(obj);
+				List.Add(obj);
 			}
+			m_NextAddedOrderNo = objs.m_NextAddedOrderNo;
 		}
 
 		/// <summary>

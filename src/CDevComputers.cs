@@ -27,10 +27,9 @@ namespace WebBLL
 			for(int i=0; i<objs.Count;i++)
 			{
 				obj=(CDevComputer)objs.List[i];
-				obj.AddedOrderNo=m_NextAddedOrderNo;
-				m_NextAddedOrderNo++;
-				this.Add(obj);
+				List.Add(obj);
 			}
+			m_NextAddedOrderNo = objs.m_NextAddedOrderNo;
 		}
 
 		/// <summary>

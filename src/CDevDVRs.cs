@@ -29,10 +29,9 @@ namespace WebBLL
 			for(int i = 0; i < objs.Count; i++)
 			{
 				CDevDVR obj = objs.List[i] as CDevDVR;
-				obj.AddedOrderNo = m_NextAddedOrderNo;
-				m_NextAddedOrderNo ++;
-				this.Add(obj);
+				List.Add(obj);
 			}
+			m_NextAddedOrderNo = objs.m_NextAddedOrderNo;
 
 		}
 

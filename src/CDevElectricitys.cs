@@ -30,10 +30,9 @@ namespace WebBLL
 			for(int i=0;i<objs.Count;i++)
 			{
 				CDevElectricity loObj = (CDevElectricity)objs.List[i];
-				loObj.AddedOrderNo = m_NextAddedOrderNo;
-				m_NextAddedOrderNo++;
-				Add(loObj);
+				List.Add(loObj);
 			}
+			m_NextAddedOrderNo = objs.m_NextAddedOrderNo;
 		}
 
 		public CDevElectricitys(CDevElectricity[] arrObj)

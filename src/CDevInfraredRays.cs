@@ -23,10 +23,9 @@ namespace WebBLL
             for (int i=0; i<objs.Count; i++)
             {
                 CDevInfraredRay obj = (CDevInfraredRay) objs.List[i];
-                obj.AddedOrderNo = this.m_NextAddedOrderNo;
-                this.m_NextAddedOrderNo ++;
-                Add(obj);
+                List.Add(obj);
             }
+            this.m_NextAddedOrderNo = objs.m_NextAddedOrderNo;
         }
 
         public CDevInfraredRays(CDevInfraredRay[] arrObj)

@@ -633,10 +633,9 @@ namespace WebBLL{
 			for(int pncs=0;pncs<objs.Count;pncs++)
 			{
 				CDevPortInfo oT = (CDevPortInfo)objs.List[pncs];
-				oT.AddedOrderNo = m_NextAddedOrderNo;
-				m_NextAddedOrderNo ++;
-				this.Add(oT);
+				List.Add(oT);
 			}
+			m_NextAddedOrderNo = objs.m_NextAddedOrderNo;
 		}
 		public CDevPortInfos(CDevPortInfo[] arrObj)
 		{

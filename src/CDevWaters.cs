@@ -27,11 +27,10 @@ namespace WebBLL
 			{
 				CDevWater obj = (CDevWater)objs.List[i];
 		
-				obj.AddedOrderNo = m_NextAddedOrderNo;
-				m_NextAddedOrderNo++;
 
-				this.Add(obj);
+				List.Add(obj);
 			}
+			m_NextAddedOrderNo = objs.m_NextAddedOrderNo;
 		}
 
 		/// <summary>

@@ -20,10 +20,9 @@ namespace WebBLL
 			for(int i=0; i<objs.Count; i++)
 			{
 				CDeveloperFunDesc o = (CDeveloperFunDesc)objs.List[i];
-				o.AddedOrderNo = m_NextAddedOrderNo;
-				m_NextAddedOrderNo++;
-				Add(o);
+				List.Add(o);
 			}
+			m_NextAddedOrderNo = objs.m_NextAddedOrderNo;
 		}
 
 

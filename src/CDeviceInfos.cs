@@ -17,10 +17,9 @@ namespace WebBLL
 			for (int i = 0; i < objs.Count; i++)
 			{
 				CDeviceInfo obj = (CDeviceInfo)objs.List[i];
-				obj.AddedOrderNo = m_NextAddedOrderNo;
-				m_NextAddedOrderNo += 1;
-				Add(obj);
+				List.Add(obj);
 			}
+			m_NextAddedOrderNo = objs.m_NextAddedOrderNo;
 		}
 
 		public CDeviceInfos(CDeviceInfo[] arrObj)

@@ -20,24 +20,18 @@ namespace WebBLL
 		}
 
 		/// <summary>
-		/// Add objects automatically for a CDict7188s input variable, and assign the AddedOrderNo automatically.
+		/// Add objects automatically for a CDict7188s input variable, and keep their AddedOrderNo.
 		/// </summary>
 		/// <param name="objs">The CDict7188s input variable.</param>
 		public CDict7188s(CDict7188s objs)
 		{
-			// Order numbers are assigned here and then assigned again by Add, so each item ends
-			// with the number Add gives it.
 			for (int i = 0; i<objs.Count; i++ )
 			{
 				CDict7188 o = (CDict7188)objs.List[i];
 
-				// Each item consumes two counter values: one here and one in Add. Copying three
-				// items leaves AddedOrderNo at 2, 4 and 6, and NextAddedOrder at 7.
-				o.AddedOrderNo = m_NextAddedOrderNo;
-				m_NextAddedOrderNo++;
-
-				Add(o);
+				List.Add(o);
 			}
+			m_NextAddedOrderNo = objs.m_NextAddedOrderNo;
 		}
 
 		/// <summary>

@@ -844,10 +844,9 @@ public bool Load( string psAssertID)
 			for ( int i = 0; i < objs.Count; i++ )
 			{
 				CDictDVR obj = (CDictDVR) objs.List[i];
-				obj.AddedOrderNo = m_NextAddedOrderNo ;
-				m_NextAddedOrderNo++;
-				this.Add( obj );
+				List.Add( obj );
 			}
+			m_NextAddedOrderNo = objs.m_NextAddedOrderNo;
 		}
 		
 		public CDictDVRs( CDictDVR[] arrObj )

@@ -586,10 +586,9 @@ namespace WebBLL
 			for (int i=0;i<objs.Count;i++)
 			{
 				CDictEmail loItem = (CDictEmail) objs.List[i];
-				loItem.AddedOrderNo= m_NextAddedOrderNo;
-				m_NextAddedOrderNo ++;
-				this.Add(loItem);
+				List.Add(loItem);
 			}
+			m_NextAddedOrderNo = objs.m_NextAddedOrderNo;
 		}
 		public CDictEmails(CDictEmail[] arrObj)
 		{

@@ -265,10 +265,9 @@ namespace WebBLL {
 		public CDictTVWallServers(CDictTVWallServers objs) {
 			for (int i = 0; i < objs.Count; i++) {
 				CDictTVWallServer oCDictTVWallServer = (CDictTVWallServer) objs.List[i];
-				oCDictTVWallServer.AddedOrderNo = m_NextAddedOrderNo;
-				m_NextAddedOrderNo++;
-				this.Add(oCDictTVWallServer);
+				List.Add(oCDictTVWallServer);
 			}
+			m_NextAddedOrderNo = objs.m_NextAddedOrderNo;
 		}
 		public CDictTVWallServers(CDictTVWallServer[] arrObj) {
 			for (int i = 0; i < arrObj.Length; i++) {

@@ -18,18 +18,16 @@ namespace WebBLL{
 		{
 		}
 		/// <summary>
-		/// Holds the same objects as objs, not copies. Their AddedOrderNo values are renumbered,
-		/// which also changes them as seen through objs.
+		/// Holds the same objects as objs, not copies, with their AddedOrderNo values.
 		/// </summary>
 		public CDictWaters(CDictWaters objs)
 		{
 			for(int i=0;i<objs.Count;i++)
 			{
 				CDictWater loObj = (CDictWater)objs.List[i];
-				loObj.AddedOrderNo = m_NextAddedOrderNo;
-				m_NextAddedOrderNo ++;
-				this.Add(loObj);
+				List.Add(loObj);
 			}
+			m_NextAddedOrderNo = objs.m_NextAddedOrderNo;
 		}
 
 		public CDictWaters(CDictWater[] arrObj)

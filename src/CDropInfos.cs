@@ -38,11 +38,10 @@ namespace WebBLL
 			for(int i=0; i<objs.Count; i++)
 			{
 				CDropInfo OneCVoteItem = (CDropInfo)objs.List[i];
-				OneCVoteItem.AddedOrderNo = m_NextAddedOrderNo;
-				m_NextAddedOrderNo++;
 
-				this.Add(OneCVoteItem);
+				List.Add(OneCVoteItem);
 			}
+			m_NextAddedOrderNo = objs.m_NextAddedOrderNo;
 		}
 
 

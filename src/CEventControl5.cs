@@ -612,10 +612,9 @@ namespace WebBLL
 			for (int i=0; i< objs.Count; i++)
 			{
 				CEventControl obj = (CEventControl)objs.List[i];
-				obj.AddedOrderNo = m_NextAddedOrderNo;
-				m_NextAddedOrderNo++;
-				this.Add(obj);
+				List.Add(obj);
 			}
+			m_NextAddedOrderNo = objs.m_NextAddedOrderNo;
 		}
 
 		public CEventControls(CEventControl[] arrObj)

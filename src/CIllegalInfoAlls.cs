@@ -27,10 +27,9 @@ namespace WebBLL
 			for(int i=0;i<objs.Count;i++)
 			{
 				CIllegalInfoAll obj=objs.List[i] as CIllegalInfoAll;
-				obj.AddedOrderNo=m_NextAddedOrderNo;
-				m_NextAddedOrderNo++;
-				Add(obj);
+				List.Add(obj);
 			}
+			m_NextAddedOrderNo = objs.m_NextAddedOrderNo;
 		}
 
 		public CIllegalInfoAlls(CIllegalInfoAll[] arrObj)

@@ -329,10 +329,9 @@ public class COperateLogs : CollectionBase
 		for (int i = 0; i < objs.Count; i++)
 		{
 			COperateLog obj = (COperateLog)objs.List[i];
-			obj.AddedOrderNo = this.m_NextAddedOrderNo;
-			this.m_NextAddedOrderNo++;
-			this.Add(obj);
+			List.Add(obj);
 		}
+		this.m_NextAddedOrderNo = objs.m_NextAddedOrderNo;
 	}
 
 	/// <summary>

@@ -24,10 +24,9 @@ namespace WebBLL
 			for(int i=0;i<objs.Count;i++)
 			{
 				CPoliceCar obj=objs.List[i] as CPoliceCar;
-				obj.AddedOrderNo=m_NextAddedOrderNo;
-				m_NextAddedOrderNo++;
-				Add(obj);
+				List.Add(obj);
 			}
+			m_NextAddedOrderNo = objs.m_NextAddedOrderNo;
 		}
 
 		public CPoliceCars(CPoliceCar[] arrObj)

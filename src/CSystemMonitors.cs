@@ -26,11 +26,10 @@ namespace WebBLL
 			{
 				CSystemMonitor obj = (CSystemMonitor)objs.List[i];
 		
-				obj.AddedOrderNo = m_NextAddedOrderNo;
-				m_NextAddedOrderNo++;
 
-				this.Add(obj);
+				List.Add(obj);
 			}
+			m_NextAddedOrderNo = objs.m_NextAddedOrderNo;
 		}
 
 		/// <summary>

@@ -29,9 +29,9 @@ namespace WebBLL
 			for (int i=0;i<objs.Count;i++)
 			{
 				CTemporaryTP loTemp = (CTemporaryTP)objs.List[i];
-				loTemp.AddedOrderNo = m_NextAddedOrderNo++;
-				this.Add(loTemp);
+				List.Add(loTemp);
 			}
+			m_NextAddedOrderNo = objs.m_NextAddedOrderNo;
 		}
 
 		public CTemporaryTPs(CTemporaryTP[]  arrObj)

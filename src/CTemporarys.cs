@@ -33,10 +33,9 @@ namespace WebBLL {
         public CTemporarys(CTemporarys objs) {           
             for (int i = 0; i < objs.Count; i++) {
                 CTemporary temp = (CTemporary)objs.List[i];
-                temp.AddedOrderNo = m_NextAddedOrderNo;
-                m_NextAddedOrderNo++;
-                this.Add(temp);
+                List.Add(temp);
             }
+            m_NextAddedOrderNo = objs.m_NextAddedOrderNo;
         }
         /// <summary>
         /// Init with array of object

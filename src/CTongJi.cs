@@ -620,10 +620,9 @@ public class CTongJis : CollectionBase
 		for (int i = 0; i < objs.Count; i++)
 		{
 			CTongJi obj = (CTongJi)objs.List[i];
-			obj.AddedOrderNo = this.m_NextAddedOrderNo;
-			this.m_NextAddedOrderNo++;
-			this.Add(obj);
+			List.Add(obj);
 		}
+		this.m_NextAddedOrderNo = objs.m_NextAddedOrderNo;
 	}
 
 	/// <summary>

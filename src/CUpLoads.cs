@@ -28,15 +28,12 @@ namespace WebBLL
 
 		public CUpLoads(CUpLoads objs)
 		{
-			// Both the loop and Add stamp the item, so each item takes two numbers: with three
-			// items they end as 2, 4, 6 and the counter at 7.
 			for (int i = 0; i < objs.Count; i++)
 			{
 				CUpLoad obj = (CUpLoad)objs.List[i];
-				obj.AddedOrderNo = m_NextAddedOrderNo;
-				m_NextAddedOrderNo++;
-				Add(obj);
+				List.Add(obj);
 			}
+			m_NextAddedOrderNo = objs.m_NextAddedOrderNo;
 		}
 
 		public CUpLoads(CUpLoad[] arrObj)

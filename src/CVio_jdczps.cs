@@ -31,10 +31,9 @@ public class CVio_jdczps : CollectionBase
 		for(int i=0;i<objs.Count;i++)
 		{		
 			CVio_jdczp loObj = (CVio_jdczp)objs.List[i];
-			loObj.AddedOrderNo = m_NextAddedOrderNo;
-			m_NextAddedOrderNo++;
-			Add(loObj);		
+			List.Add(loObj);		
 		}
+		m_NextAddedOrderNo = objs.m_NextAddedOrderNo;
 	}
 
 	public CVio_jdczps(CVio_jdczp[] arrObj) :	base()

@@ -30,10 +30,9 @@ namespace WebBLL
 			for(int i=0;i<objs.Count;i++)
 			{
 				CVio_surveil loObj = (CVio_surveil)objs.List[i];
-				loObj.AddedOrderNo = m_NextAddedOrderNo;
-				m_NextAddedOrderNo++;
-				Add(loObj);
+				List.Add(loObj);
 			}
+			m_NextAddedOrderNo = objs.m_NextAddedOrderNo;
 		}
 
 		public CVio_surveils(CVio_surveil[] arrObj)

@@ -32,10 +32,9 @@ namespace WebBLL
 			for (int i = 0; i < objs.Count; i++)
 			{
 				CWorkPrisonCheckNum obj = (CWorkPrisonCheckNum)objs.List[i];
-				obj.AddedOrderNo = m_NextAddedOrderNo;
-				m_NextAddedOrderNo ++;
-				Add(obj);
+				List.Add(obj);
 			}
+			m_NextAddedOrderNo = objs.m_NextAddedOrderNo;
 		}
 
 		public CWorkPrisonCheckNums(CWorkPrisonCheckNum[] arrObj)

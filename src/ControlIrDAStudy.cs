@@ -462,10 +462,9 @@ namespace WebBLL
             for (int i = 0; i < objs.Count; i++)
             {
                 CControlIrDAStudy obj = (CControlIrDAStudy)objs.List[i];
-                obj.AddedOrderNo = m_NextAddedOrderNo;
-                m_NextAddedOrderNo++;
-                this.Add(obj);
+                List.Add(obj);
             }
+            m_NextAddedOrderNo = objs.m_NextAddedOrderNo;
         }
 
         public CControlIrDAStudys(CControlIrDAStudy[] arrObj)

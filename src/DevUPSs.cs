@@ -34,10 +34,9 @@ namespace WebBLL
 			for (loI = 0; loI < objs.Count; loI++)
 			{
 				loObj = (CDevUPS)objs.List[loI];
-				loObj.AddedOrderNo = this.m_NextAddedOrderNo;
-				m_NextAddedOrderNo++;
-				this.Add(loObj);
+				List.Add(loObj);
 			} 
+			this.m_NextAddedOrderNo = objs.m_NextAddedOrderNo;
 		}
 		public CDevUPSs(CDevUPS[] arrObj)
 		{

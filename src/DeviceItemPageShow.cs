@@ -634,10 +634,9 @@ namespace WebBLL
 			for(int i=0;i<objs.Count;i++)		
 			{
 				CDeviceItemPageShow obj=(CDeviceItemPageShow)objs.List[i];
-				obj.AddedOrderNo = m_NextAddedOrderNo ;
-				m_NextAddedOrderNo = m_NextAddedOrderNo + 1;
-				this.Add(obj);
+				List.Add(obj);
 			}
+			m_NextAddedOrderNo = objs.m_NextAddedOrderNo;
 		}
 		/// <summary>
 		/// Allow Collection Classes to be built from array.

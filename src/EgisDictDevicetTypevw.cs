@@ -500,12 +500,10 @@ namespace WebBLL
 			{
 				// 取得CDeviceStatusDateTimes裡的第i個CDeviceStatusDateTime物件
 				CDeviceStatusDateTime obj=(CDeviceStatusDateTime)objs.List[i];						
-				// 設定所加入CDeviceStatusDateTime AddedOrderNo加1
-				obj.AddedOrderNo=this.m_NextAddedOrderNo;												
-				this.m_NextAddedOrderNo++;
 				// 呼叫CollectionBase裡的List,擴充CDeviceStatusDateTimes
-				Add(obj);
+				List.Add(obj);
 			}
+			this.m_NextAddedOrderNo = objs.m_NextAddedOrderNo;
 		}
 
 		// 由CDeviceStatusDateTime物件陣列做使用物件集合(CDeviceStatusDateTimes)初始化

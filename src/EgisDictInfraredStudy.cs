@@ -330,12 +330,10 @@ namespace WebBLL
 			{
 				// 取得CDictInfraredStudys裡的第i個CDictInfraredStudy物件
 				CDictInfraredStudy obj=(CDictInfraredStudy)objs.List[i];						
-				// 設定所加入CDictInfraredStudy AddedOrderNo加1
-				obj.AddedOrderNo=this.m_NextAddedOrderNo;												
-				this.m_NextAddedOrderNo++;
 				// 呼叫CollectionBase裡的List,擴充CDictInfraredStudys
-				Add(obj);
+				List.Add(obj);
 			}
+			this.m_NextAddedOrderNo = objs.m_NextAddedOrderNo;
 		}
 
 		// 由CDictInfraredStudy物件陣列做使用物件集合(CDictInfraredStudys)初始化

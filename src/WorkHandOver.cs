@@ -309,11 +309,9 @@ namespace WebBLL{
 			for (int i=0; i< objs.Count;i++)
 			{
 				CWorkHandOver obj=(CWorkHandOver)objs.List[i];
-				//先設定XAddedOrderNo屬性值為下一個新增數字
-				obj.AddedOrderNo=m_NextAddedOrderNo;
-				m_NextAddedOrderNo++;
-				Add(obj);
+				List.Add(obj);
 			}
+			m_NextAddedOrderNo = objs.m_NextAddedOrderNo;
 		}
 		/// <summary>
 		/// 此建構式可將一個CWorkHandOver[]陣列初始化為本物件集合

@@ -21,10 +21,9 @@ namespace WebBLL
 			for (int i = 0; i < objs.Count; i++)
 			{
 				CWorkVirtualPatrolList obj = (CWorkVirtualPatrolList)objs.List[i];
-				obj.AddedOrderNo = m_NextAddedOrderNo;
-				m_NextAddedOrderNo++;
-				Add(obj);
+				List.Add(obj);
 			}
+			m_NextAddedOrderNo = objs.m_NextAddedOrderNo;
 		}
 
 		public CWorkVirtualPatrolLists(CWorkVirtualPatrolList[] arrObj)
