@@ -630,18 +630,18 @@ namespace WebBLL{
 
 		public CDevPortInfos(CDevPortInfos objs)
 		{
-			for(int pncs=0;pncs<objs.Count;pncs++)
+			for(int i=0;i<objs.Count;i++)
 			{
-				CDevPortInfo oT = (CDevPortInfo)objs.List[pncs];
+				CDevPortInfo oT = (CDevPortInfo)objs.List[i];
 				List.Add(oT);
 			}
 			m_NextAddedOrderNo = objs.m_NextAddedOrderNo;
 		}
 		public CDevPortInfos(CDevPortInfo[] arrObj)
 		{
-			for(int pncs=0;pncs<arrObj.Length;pncs++)
+			for(int i=0;i<arrObj.Length;i++)
 			{
-				CDevPortInfo oT = arrObj[pncs];
+				CDevPortInfo oT = arrObj[i];
 				oT.AddedOrderNo = m_NextAddedOrderNo;
 				m_NextAddedOrderNo ++;
 				this.Add(oT);
@@ -683,9 +683,9 @@ namespace WebBLL{
 
 	public void AddRange(CDevPortInfos objs)
 	{
-		for(int pncs=0;pncs<objs.Count;pncs++)
+		for(int i=0;i<objs.Count;i++)
 		{
-			CDevPortInfo oT = (CDevPortInfo)objs.List[pncs];
+			CDevPortInfo oT = (CDevPortInfo)objs.List[i];
 			oT.AddedOrderNo = m_NextAddedOrderNo;
 			m_NextAddedOrderNo ++;
 			this.Add(oT);
@@ -693,9 +693,9 @@ namespace WebBLL{
 	}
 	public void AddRange(CDevPortInfo[] arrObj)
 	{
-		for(int pncs=0;pncs<arrObj.Length;pncs++)
+		for(int i=0;i<arrObj.Length;i++)
 		{
-			CDevPortInfo oT = arrObj[pncs];
+			CDevPortInfo oT = arrObj[i];
 			oT.AddedOrderNo = m_NextAddedOrderNo;
 			m_NextAddedOrderNo ++;
 			this.Add(oT);

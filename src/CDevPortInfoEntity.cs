@@ -107,23 +107,23 @@ namespace WebBLL
         }
         public bool Save(CDAL poDAL)
         {
-            string olo = "";
+            string sAction = "";
             CDAL oDAL;
             if (IsNewAdded)
             {
                 if (IsDeleted)
                     return true;
                 else
-                    olo = "NEW";
+                    sAction = "NEW";
             }
             else
             {
                 if(IsDeleted)
-                    olo = "DELETE";
+                    sAction = "DELETE";
                 else
-                    olo = "EDIT";
+                    sAction = "EDIT";
             }
-            if (olo != "NEW")
+            if (sAction != "NEW")
             {
                 if (m_SeqNO == 0)
                 {
@@ -140,7 +140,7 @@ namespace WebBLL
             }
             try
             {
-                if (olo == "DELETE")
+                if (sAction == "DELETE")
                 {
                     oDAL.CmdType = CmdType.SQLATTACH;
                     oDAL.ExecNonQuery("DevPortInfoSelDel_sp", "'zh-tw'", "'DELETE'",m_SeqNO);
@@ -150,7 +150,7 @@ namespace WebBLL
                     oDAL.CmdType = CmdType.SQLATTACH;
 						oDAL.ExecNonQuery("DevPortInfoNewEdt_sp",
                                         "'zh-tw'",
-                                        olo,
+                                        sAction,
                                         m_SeqNO,
                                         CUtility.ToSQL(m_AssertID,"STRING"),
                                         CUtility.ToSQL(m_PortNum,"STRING"),
@@ -178,23 +178,23 @@ namespace WebBLL
         public int Save(CDAL poDAL,bool isReturn)
         {
             int iReturnValue = 0;
-            string olo = "";
+            string sAction = "";
             CDAL oDAL;
             if (IsNewAdded)
             {
                 if (IsDeleted)
                     return 0;
                 else
-                    olo = "NEW";
+                    sAction = "NEW";
             }
             else
             {
                 if(IsDeleted)
-                    olo = "DELETE";
+                    sAction = "DELETE";
                 else
-                    olo = "EDIT";
+                    sAction = "EDIT";
             }
-            if (olo != "NEW")
+            if (sAction != "NEW")
             {
                 if (m_SeqNO == 0)
                 {
@@ -211,7 +211,7 @@ namespace WebBLL
             }
             try
             {
-                if (olo == "DELETE")
+                if (sAction == "DELETE")
                 {
                     oDAL.CmdType = CmdType.SQLATTACH;
                     oDAL.ExecNonQuery("DevPortInfoSelDel_sp", "'zh-tw'", "'DELETE'",m_SeqNO);
@@ -221,7 +221,7 @@ namespace WebBLL
                     oDAL.CmdType = CmdType.SQLATTACH;
 						iReturnValue = Convert.ToInt32(oDAL.ExecInt("DevPortInfoNewEdt_sp",
                                         "'zh-tw'",
-                                        olo,
+                                        sAction,
                                         m_SeqNO,
                                         CUtility.ToSQL(m_AssertID,"STRING"),
                                         CUtility.ToSQL(m_PortNum,"STRING"),
