@@ -32,7 +32,7 @@ namespace WebBLL
 			for (int i = 0; i < objs.Count; i++)
 			{
                 CAlarmUPS item = (CAlarmUPS)objs.List[i];
-				List.Add((CAlarmUPS)item);
+				List.Add(item);
 			}
 			m_NextAddedOrderNo = objs.m_NextAddedOrderNo;
 		}
@@ -41,7 +41,7 @@ namespace WebBLL
 		{
 			for (int i = 0; i < arrObj.Length; i++)
 			{
-                CAlarmUPS item = (CAlarmUPS)arrObj[i];
+                CAlarmUPS item = arrObj[i];
                 item.AddedOrderNo = m_NextAddedOrderNo;
                 m_NextAddedOrderNo++;
 				this.Add(arrObj[i]);
@@ -92,7 +92,7 @@ namespace WebBLL
                 CAlarmUPS item = (CAlarmUPS)objs.List[i];
                 item.AddedOrderNo = m_NextAddedOrderNo;
                 m_NextAddedOrderNo++;
-				this.Add((CAlarmUPS)item);
+				this.Add(item);
 			}	
 		}
 
@@ -103,7 +103,7 @@ namespace WebBLL
 		{
 			for (int i = 0; i < arrObj.Length; i++)
 			{
-                CAlarmUPS item = (CAlarmUPS)arrObj[i];
+                CAlarmUPS item = arrObj[i];
                 item.AddedOrderNo = m_NextAddedOrderNo;
                 m_NextAddedOrderNo++;
 				this.Add(arrObj[i]);

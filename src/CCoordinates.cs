@@ -32,7 +32,7 @@ namespace WebBLL
 			for (int i = 0; i < objs.Count; i++)
 			{
                 CCoordinate item = (CCoordinate)objs.List[i];
-				List.Add((CCoordinate)item);
+				List.Add(item);
 			}
 			m_NextAddedOrderNo = objs.m_NextAddedOrderNo;
 		}
@@ -41,7 +41,7 @@ namespace WebBLL
 		{
 			for (int i = 0; i < arrObj.Length; i++)
 			{
-                CCoordinate item = (CCoordinate)arrObj[i];
+                CCoordinate item = arrObj[i];
                 item.AddedOrderNo = m_NextAddedOrderNo;
                 m_NextAddedOrderNo++;
 				this.Add(arrObj[i]);
@@ -92,7 +92,7 @@ namespace WebBLL
                 CCoordinate item = (CCoordinate)objs.List[i];
                 item.AddedOrderNo = m_NextAddedOrderNo;
                 m_NextAddedOrderNo++;
-				this.Add((CCoordinate)item);
+				this.Add(item);
 			}	
 		}
 
@@ -103,7 +103,7 @@ namespace WebBLL
 		{
 			for (int i = 0; i < arrObj.Length; i++)
 			{
-                CCoordinate item = (CCoordinate)arrObj[i];
+                CCoordinate item = arrObj[i];
                 item.AddedOrderNo = m_NextAddedOrderNo;
                 m_NextAddedOrderNo++;
 				this.Add(arrObj[i]);
